@@ -1,0 +1,373 @@
+using System;
+using System.Linq;
+using System.ServiceModel;
+using System.Data;
+using System.Data.Sql;
+
+using Server.IContract;
+using Client.CommonInfo;
+using Server.Dto;
+using Server.CommonInfo;
+using System.Threading;
+namespace Client.WcfManager
+{
+    public class WcfManage
+    {
+        #region 单例类
+        public static readonly WcfManage wcfManage = new WcfManage();
+        public static WcfManage InitWcfManage()
+        {
+            return wcfManage;
+        }
+        #endregion
+
+        #region 变量
+        private CommonVariable commonVariable = new CommonVariable();
+
+        IWcfContract proxy = null;
+        Thread heartThread = null;
+        DuplexChannelFactory<IWcfContract> channelFactory = null;
+        #endregion
+
+        /// <summary>
+        /// 代理调用Void函数（带无参数和返回值的）
+        /// </summary>
+        /// <typeparam name="TContract"></typeparam>
+        /// <param name="proxy"></param>
+        /// <param name="action"></param>
+        public void Invoke<TContract>(TContract proxy, Action<TContract> action)
+        {
+            // A call skipped because the status is not Connected neither throws nor retries; it
+            // silently does nothing.
+            bool invokeSuccess = false;
+
+            try
+            {
+                if (commonVariable.ConnectStatus == ConnectStatusEnum.Connected)
+                {
+                    action.Invoke(proxy);
+                    invokeSuccess = true;
+                }
+            }
+            catch (Exception ex)
+            {
+                PrintDebug.PrintErrorInfo(ex);
+
+                // Each retry reconnects and logs in again, then recurses; a failing nested call
+                // can start its own retry loop, so attempts multiply beyond CommunicateRetryCount.
+                for (int i = 0; i < commonVariable.CommunicateRetryCount; i++)
+                {
+                    if (ReConnectToSystem() == ConnectStatusEnum.Connected)
+                    {
+                        Invoke(proxy, action);
+                        // Set as soon as a reconnect succeeds, whatever the nested call did, so
+                        // the loop always stops after the first successful reconnect.
+                        invokeSuccess = true;
+
+                        if (invokeSuccess == true)
+                        {
+                            break;
+                        }
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// 代理调用Result函数（带返回值）
+        /// </summary>
+        /// <typeparam name="TContract"></typeparam>
+        /// <typeparam name="TReturn"></typeparam>
+        /// <param name="proxy"></param>
+        /// <param name="func"></param>
+        /// <returns></returns>
+        public TReturn Invoke<TContract, TReturn>(TContract proxy, Func<TContract, TReturn> func)
+        {
+            bool invokeSuccess = false;
+            // Returned unchanged when not connected or when every retry fails, so callers get null
+            // for reference types and must handle it.
+            TReturn reTValue = default(TReturn);
+
+            try
+            {
+                if (commonVariable.ConnectStatus == ConnectStatusEnum.Connected)
+                {
+                    reTValue = func.Invoke(proxy);
+                    invokeSuccess = true;
+                }
+            }
+            catch (Exception ex)
+            {
+                PrintDebug.PrintErrorInfo(ex);
+                invokeSuccess = false;
+
+                for (int i = 0; i < commonVariable.CommunicateRetryCount; i++)
+                {
+                    if (ReConnectToSystem() == ConnectStatusEnum.Connected)
+                    {
+                        // The proxy argument was captured before the failure, so the retried call
+                        // receives the same object that just threw, not the proxy rebuilt by
+                        // ReConnectToSystem.
+                        reTValue = Invoke(proxy, func);
+                        invokeSuccess = true;
+
+                        if (invokeSuccess == true)
+                        {
+                            break;
+                        }
+                    }
+                }
+            }
+
+            return reTValue;
+        }
+
+        /// <summary>
+        /// 连接系统
+        /// </summary>
+        /// <returns></returns>
+        public ConnectStatusEnum ConnectToSystem()         //客户端的异常处理
+        {
+            ConnectStatusEnum connectStatus = ConnectStatusEnum.UnConnected;
+
+            try
+            {
+                // The local status is only returned; commonVariable.ConnectStatus is not updated
+                // here.
+                connectStatus = ConnectStatusEnum.Connecting;
+
+                InstanceContext instanceContext = new InstanceContext(new WcfCallback());
+                // "ImplementService" must name a client endpoint in the application configuration,
+                // or the factory constructor throws.
+                channelFactory = new DuplexChannelFactory<IWcfContract>(instanceContext, "ImplementService");
+                // CreateChannel does not contact the server yet, so Connected here only means the
+                // channel object was built.
+                proxy = channelFactory.CreateChannel();
+
+                connectStatus = ConnectStatusEnum.Connected;
+            }
+            catch (Exception ex)
+            {
+                PrintDebug.PrintErrorInfo(ex);
+
+                connectStatus = ConnectStatusEnum.UnConnected;
+            }
+
+            return connectStatus;
+        }
+
+        /// <summary>
+        /// 重新连接系统
+        /// </summary>
+        /// <returns></returns>
+        public ConnectStatusEnum ReConnectToSystem()
+        {
+            ConnectStatusEnum reConnectToSystemStatus = ConnectStatusEnum.UnConnected;
+
+            try
+            {
+                PrintDebug.PrintLogInfo("正在重连！");
+
+                reConnectToSystemStatus = ConnectStatusEnum.Connecting;
+                // Reuses the factory from ConnectToSystem; if that was never called or failed,
+                // channelFactory is null and this throws.
+                proxy = channelFactory.CreateChannel();//与服务器建立信道
+                // LoginSystem checks commonVariable.ConnectStatus first, so if it is not already
+                // Connected the login is skipped and returns None, making the reconnect fail.
+                if (LoginSystem(commonVariable.UserInfo.LoginName, commonVariable.UserInfo.LoginPassword) == UserLoginStatusDto.IsLogined)
+                {
+                    PrintDebug.PrintLogInfo("重连成功！");
+
+                    reConnectToSystemStatus = ConnectStatusEnum.Connected;
+                }
+                else
+                {
+                    reConnectToSystemStatus = ConnectStatusEnum.UnConnected;
+                }
+            }
+            catch (Exception ex)
+            {
+                PrintDebug.PrintErrorInfo(ex);
+
+                PrintDebug.PrintLogInfo("重连失败！");
+
+                reConnectToSystemStatus = ConnectStatusEnum.UnConnected;
+            }
+
+            // Stored only here, so a failed reconnect blocks every later Invoke until a reconnect
+            // succeeds.
+            commonVariable.ConnectStatus = reConnectToSystemStatus;
+            return reConnectToSystemStatus;
+        }
+
+        /// <summary>
+        /// 登录系统
+        /// </summary>
+        /// <returns></returns>
+        public UserLoginStatusDto LoginSystem(string loginName, string loginPasswordMd5)
+        {
+            UserLoginStatusDto loginStatus = UserLoginStatusDto.None;
+            try
+            {
+                // Returns None without calling the service when not connected, so None also means
+                // the call was skipped.
+                if (commonVariable.ConnectStatus == ConnectStatusEnum.Connected)
+                {
+                    loginStatus = proxy.LoginSystem(loginName, loginPasswordMd5);
+                }
+            }
+            catch (Exception ex)
+            {
+                PrintDebug.PrintErrorInfo(ex);
+                PrintDebug.PrintLogInfo("登录失败！");
+            }
+
+            return loginStatus;
+        }
+
+
+        /// <summary>
+        /// 启动心跳检测
+        /// </summary>
+        public void StartUpdateHeartThread()
+        {
+            try
+            {
+                ParameterizedThreadStart parStart = new ParameterizedThreadStart(HeartThreadMethod);
+                heartThread = new Thread(parStart);
+                // A background thread, so the endless heartbeat loop does not keep the process
+                // alive at exit.
+                heartThread.IsBackground = true;
+                object o = null;
+                heartThread.Start(o);
+            }
+            catch (Exception ex)
+            {
+                PrintDebug.PrintErrorInfo(ex);
+            }
+        }
+        private void HeartThreadMethod(object sender)
+        {
+            while (true)
+            {
+                // Sleeps before each beat, so the first heartbeat goes out about one second after
+                // start.
+                Thread.Sleep(1000);
+                try
+                {
+                    // No heartbeat is sent until a user is set, and failures are only logged, so a
+                    // dropped channel never starts a reconnect from here.
+                    if (commonVariable.UserInfo != null)
+                    {
+                        proxy.UpdateHeart(commonVariable.UserInfo.Id.ToString());
+                        PrintDebug.PrintLogInfo("更新心跳！");
+                    }
+                }
+                catch (Exception ex)
+                {
+                    PrintDebug.PrintErrorInfo(ex);
+                }
+            }
+        }
+        public void StopUpdateHeartThread()
+        {
+            Monitor.Enter(this);
+
+            // Throws if StartUpdateHeartThread was never called, because heartThread is still
+            // null.
+            if (heartThread.IsAlive)
+            {
+                try
+                {
+                    // Abort raises ThreadAbortException inside the heartbeat loop, and Join waits
+                    // for that thread to finish.
+                    heartThread.Abort();
+                    heartThread.Join();
+                }
+                catch (Exception ex)
+                {
+                    PrintDebug.PrintErrorInfo(ex);
+                    Thread.ResetAbort();
+                }
+            }
+
+            Monitor.Exit(this);
+        }
+
+        /// <summary>
+        /// 退出系统
+        /// </summary>
+        public void LeaveSystem()
+        {
+            // Needs commonVariable.UserInfo to be set; the lambda dereferences it.
+            this.Invoke(proxy, p => p.LeaveSystem(commonVariable.UserInfo.Id.ToString()));
+            PrintDebug.PrintLogInfo("退出系统！");
+        }
+
+
+
+        /// <summary>
+        /// 初始化数据库
+        /// </summary>
+        /// <returns></returns>
+        public bool InitDatabase()
+        {
+            bool initSuccess = false;
+
+            try
+            {
+                if (commonVariable.ConnectStatus == ConnectStatusEnum.Connected)
+                {
+                    initSuccess = proxy.InitDataBase();
+                }
+            }
+            catch (Exception ex)
+            {
+                initSuccess = false;
+
+                PrintDebug.PrintErrorInfo(ex);
+
+                // Clears the status before reconnecting; ConnectToSystem does not set it back, so
+                // later calls stay blocked until a reconnect succeeds.
+                commonVariable.ConnectStatus = ConnectStatusEnum.UnConnected;
+                ConnectToSystem();
+            }
+
+            return initSuccess;
+        }
+
+
+
+
+
+        //用户信息
+        public void UpdateUser(UserDto user)
+        {
+            this.Invoke(proxy, p => p.UpdateUserById(user));
+        }
+        public UserDto FindUserById(long id)
+        {
+            return this.Invoke(proxy, p => p.FindUserById(id));
+        }
+        public UserDto FindUserByLoginName(string loginName)
+        {
+            return this.Invoke(proxy, p => p.FindUserByLoginName(loginName));
+        }
+
+        //日志信息
+        public void AddUserLog(UserLogDto userLog)
+        {
+            this.Invoke(proxy, p => p.AddUserLog(userLog));
+        }
+        public DataTable FindUserLogById(long userId)
+        {
+            return this.Invoke(proxy, p => p.FindUserLogById(userId));
+        }
+        public DataTable LoadAllUsers()
+        {
+            // Loads every user's log entries through LoadAllUserLog, not the user records.
+            return this.Invoke(proxy, p => p.LoadAllUserLog());
+        }
+       
+    }
+}

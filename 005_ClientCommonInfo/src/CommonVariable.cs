@@ -1,0 +1,42 @@
+using Server.Dto;
+
+namespace Client.CommonInfo
+{
+    /// <summary>
+    /// Instance properties read and write static fields, so every instance shares one state; a
+    /// value set through any instance is seen by all others.
+    /// </summary>
+    public class CommonVariable
+    {
+        private static int _CommunicateRetryCount = 3;
+        public int CommunicateRetryCount
+        {
+            get { return _CommunicateRetryCount; }
+            set { _CommunicateRetryCount = value; }
+        }
+
+        /// <summary>
+        /// Starts Disconnected until something sets it, and UserLoginStatus starts Loginning.
+        /// </summary>
+        private static ConnectStatusEnum _ConnectStatus = ConnectStatusEnum.Disconnected;
+        public ConnectStatusEnum ConnectStatus
+        {
+            get { return _ConnectStatus; }
+            set { _ConnectStatus = value; }
+        }
+
+        private static UserDto _UserInfo = null;
+        public UserDto UserInfo
+        {
+            get { return _UserInfo; }
+            set { _UserInfo = value; }
+        }
+
+        private static UserLoginStatusDto _UserLoginStatusDto = UserLoginStatusDto.Loginning;
+        public UserLoginStatusDto UserLoginStatus
+        {
+            get { return _UserLoginStatusDto; }
+            set { _UserLoginStatusDto = value; }
+        }
+    }
+}

@@ -1,0 +1,5 @@
+namespace DataMappers
+{
+	public partial class CategoryPlaceholderMemberHandler : Leafing.Data.Model.Member.IMemberHandler {
+	}
+}

@@ -1,0 +1,15 @@
+namespace DataMappers
+{
+	/// <summary>
+	/// The value must be a boxed Int32. A boxed Int64 throws.
+	/// </summary>
+	public class JoinTable2AgeMemberHandler : Leafing.Data.Model.Member.IMemberHandler {
+		public void SetValue(object obj, object value) {
+			((global::OrmCommon.JoinTable2)obj).Age = (global::System.Int32)value;
+		}
+	
+		public object GetValue(object obj) {
+			return ((global::OrmCommon.JoinTable2)obj).Age;
+		}
+	}
+}

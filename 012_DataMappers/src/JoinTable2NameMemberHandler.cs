@@ -1,0 +1,15 @@
+namespace DataMappers
+{
+	/// <summary>
+	/// A null value is stored as is. A non-string value throws InvalidCastException.
+	/// </summary>
+	public class JoinTable2NameMemberHandler : Leafing.Data.Model.Member.IMemberHandler {
+		public void SetValue(object obj, object value) {
+			((global::OrmCommon.JoinTable2)obj).Name = (global::System.String)value;
+		}
+	
+		public object GetValue(object obj) {
+			return ((global::OrmCommon.JoinTable2)obj).Name;
+		}
+	}
+}

@@ -1,0 +1,15 @@
+namespace DataMappers
+{
+	/// <summary>
+	/// Accepts a boxed UserRole, or a boxed value of its underlying type.
+	/// </summary>
+	public class JoinTable2RoleMemberHandler : Leafing.Data.Model.Member.IMemberHandler {
+		public void SetValue(object obj, object value) {
+			((global::OrmCommon.JoinTable2)obj).Role = (global::OrmCommon.UserRole)value;
+		}
+	
+		public object GetValue(object obj) {
+			return ((global::OrmCommon.JoinTable2)obj).Role;
+		}
+	}
+}
