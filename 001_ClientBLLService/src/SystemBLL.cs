@@ -28,9 +28,9 @@ namespace Client.BLLService
 
         public UserLoginStatusDto LoginSystem(string loginName, string loginPassword)
         {
-            UserLoginStatusDto result = UserLoginStatusDto.AccessDenied;
+            UserLoginStatusDto result = UserLoginStatusDto.UnLogin;
             result = wcfManage.LoginSystem(loginName, MD5Hashing.HashString(loginPassword));
-            if (result == UserLoginStatusDto.LoginSuccess)
+            if (result == UserLoginStatusDto.LoginSuccessful)
             {
                 commonVariable.UserInfo = wcfManage.FindUserByLoginName(loginName);
                 wcfManage.StartUpdateHeartThread();

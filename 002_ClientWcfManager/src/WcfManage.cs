@@ -128,7 +128,7 @@ namespace Client.WcfManager
         /// <returns></returns>
         public ConnectStatusEnum ConnectToSystem()         //客户端的异常处理
         {
-            ConnectStatusEnum connectStatus = ConnectStatusEnum.UnConnected;
+            ConnectStatusEnum connectStatus = ConnectStatusEnum.Disconnected;
 
             try
             {
@@ -150,7 +150,7 @@ namespace Client.WcfManager
             {
                 PrintDebug.PrintErrorInfo(ex);
 
-                connectStatus = ConnectStatusEnum.UnConnected;
+                connectStatus = ConnectStatusEnum.Disconnected;
             }
 
             return connectStatus;
@@ -162,7 +162,7 @@ namespace Client.WcfManager
         /// <returns></returns>
         public ConnectStatusEnum ReConnectToSystem()
         {
-            ConnectStatusEnum reConnectToSystemStatus = ConnectStatusEnum.UnConnected;
+            ConnectStatusEnum reConnectToSystemStatus = ConnectStatusEnum.Disconnected;
 
             try
             {
@@ -173,8 +173,8 @@ namespace Client.WcfManager
                 // channelFactory is null and this throws.
                 proxy = channelFactory.CreateChannel();//与服务器建立信道
                 // LoginSystem checks commonVariable.ConnectStatus first, so if it is not already
-                // Connected the login is skipped and returns None, making the reconnect fail.
-                if (LoginSystem(commonVariable.UserInfo.LoginName, commonVariable.UserInfo.LoginPassword) == UserLoginStatusDto.IsLogined)
+                // Connected the login is skipped and returns UnLogin, making the reconnect fail.
+                if (LoginSystem(commonVariable.UserInfo.LoginName, commonVariable.UserInfo.LoginPassword) == UserLoginStatusDto.LoginSuccessful)
                 {
                     PrintDebug.PrintLogInfo("重连成功！");
 
@@ -182,7 +182,7 @@ namespace Client.WcfManager
                 }
                 else
                 {
-                    reConnectToSystemStatus = ConnectStatusEnum.UnConnected;
+                    reConnectToSystemStatus = ConnectStatusEnum.Disconnected;
                 }
             }
             catch (Exception ex)
@@ -191,7 +191,7 @@ namespace Client.WcfManager
 
                 PrintDebug.PrintLogInfo("重连失败！");
 
-                reConnectToSystemStatus = ConnectStatusEnum.UnConnected;
+                reConnectToSystemStatus = ConnectStatusEnum.Disconnected;
             }
 
             // Stored only here, so a failed reconnect blocks every later Invoke until a reconnect
@@ -206,10 +206,10 @@ namespace Client.WcfManager
         /// <returns></returns>
         public UserLoginStatusDto LoginSystem(string loginName, string loginPasswordMd5)
         {
-            UserLoginStatusDto loginStatus = UserLoginStatusDto.None;
+            UserLoginStatusDto loginStatus = UserLoginStatusDto.UnLogin;
             try
             {
-                // Returns None without calling the service when not connected, so None also means
+                // Returns UnLogin without calling the service when not connected, so UnLogin also means
                 // the call was skipped.
                 if (commonVariable.ConnectStatus == ConnectStatusEnum.Connected)
                 {
@@ -329,7 +329,7 @@ namespace Client.WcfManager
 
                 // Clears the status before reconnecting; ConnectToSystem does not set it back, so
                 // later calls stay blocked until a reconnect succeeds.
-                commonVariable.ConnectStatus = ConnectStatusEnum.UnConnected;
+                commonVariable.ConnectStatus = ConnectStatusEnum.Disconnected;
                 ConnectToSystem();
             }
 

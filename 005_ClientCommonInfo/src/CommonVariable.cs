@@ -16,7 +16,7 @@ namespace Client.CommonInfo
         }
 
         /// <summary>
-        /// Starts Disconnected until something sets it, and UserLoginStatus starts Loginning.
+        /// Starts Disconnected until something sets it, and UserLoginStatus starts UnLogin.
         /// </summary>
         private static ConnectStatusEnum _ConnectStatus = ConnectStatusEnum.Disconnected;
         public ConnectStatusEnum ConnectStatus
@@ -32,7 +32,7 @@ namespace Client.CommonInfo
             set { _UserInfo = value; }
         }
 
-        private static UserLoginStatusDto _UserLoginStatusDto = UserLoginStatusDto.Loginning;
+        private static UserLoginStatusDto _UserLoginStatusDto = UserLoginStatusDto.UnLogin;
         public UserLoginStatusDto UserLoginStatus
         {
             get { return _UserLoginStatusDto; }
