@@ -2,14 +2,14 @@ using System;
 
 namespace OrmA
 {
-    public class PlayerGroup : Lephone.Data.Definition.IDbObject
+    public class PlayerGroup : Leafing.Data.Definition.IDbObject
     {
-        [Lephone.Data.Definition.StringColumn(IsUnicode = false)]
-        [Lephone.Data.Definition.AllowNull]
+        [Leafing.Data.Definition.StringColumn(IsUnicode = false)]
+        [Leafing.Data.Definition.AllowNull]
         public string Name;
 
-        [Lephone.Data.Definition.StringColumn(IsUnicode = false)]
-        [Lephone.Data.Definition.AllowNull]
+        [Leafing.Data.Definition.StringColumn(IsUnicode = false)]
+        [Leafing.Data.Definition.AllowNull]
         public string Description;
     }
 
@@ -21,7 +21,7 @@ namespace OrmA
             // distinct Description while Name stays "beijing" on every row.
             PlayerGroup p = new PlayerGroup() { Name = "beijing", Description = Guid.NewGuid().ToString() };
 
-            Lephone.Data.DbEntry.Context.Insert(p);
+            Leafing.Data.DbEntry.Context.Insert(p);
 
             // Blocks on Enter so the console window stays open after the insert.
             Console.ReadLine();

@@ -1,7 +1,7 @@
 using System;
 using OrmCommon;
-using Lephone.Data;
-using Lephone.Data.Definition;
+using Leafing.Data;
+using Leafing.Data.Definition;
 
 namespace OrmB
 {

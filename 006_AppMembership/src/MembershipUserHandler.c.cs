@@ -8,13 +8,10 @@ using Leafing.Data.Definition;
 using Leafing.Data.Builder;
 using Leafing.Data.Builder.Clause;
 using Leafing.Data.Common;
-using Leafing.Data.Model.Builder;
 using Leafing.Data.Model.Member;
 using Leafing.Data.Model.Handler;
 using Leafing.Data.SqlEntry;
-using Leafing.Data.Model.MetaData;
 using Leafing.Data.Model;
-using Leafing.Data.Setting;
 using Leafing.Membership;
 
 namespace App.Membership {

@@ -7,9 +7,7 @@ using Leafing.Data.Builder.Clause;
 using Leafing.Data.Definition;
 using Leafing.Data.Model.Handler;
 using Leafing.Data.Model.Member;
-using Leafing.Data.Model.Metadata;
 using Leafing.Data.SqlEntry;
-using Leafing.Core.Text;
 #pragma warning disable 1591
 
 namespace DataMappers

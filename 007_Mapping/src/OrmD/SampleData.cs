@@ -1,6 +1,5 @@
 using System;
 using System.Data.Common;
-using Leafing.Data.Getter;
 using Leafing.Data.Model;
 using Leafing.Data.Definition;
 using System.Runtime.Serialization;

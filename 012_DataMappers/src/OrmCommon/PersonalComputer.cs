@@ -1,0 +1,10 @@
+using Leafing.Data.Definition;
+
+namespace OrmCommon
+{
+    [InstanceHandler(typeof(DataMappers.PersonalComputerObjectHandler))]
+    public class PersonalComputer : DbObjectModel<PersonalComputer>
+    {
+        public string Name { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+using Leafing.Data.Definition;
+
+namespace OrmCommon
+{
+    [InstanceHandler(typeof(DataMappers.ReaderObjectHandler))]
+    public class Reader : DbObjectModel<Reader>
+    {
+        public string Name { get; set; }
+    }
+}

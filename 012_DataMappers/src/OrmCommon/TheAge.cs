@@ -1,0 +1,10 @@
+using Leafing.Data.Definition;
+
+namespace OrmCommon
+{
+    [InstanceHandler(typeof(DataMappers.TheAgeDbHandler))]
+    public class TheAge : DbObjectModel<TheAge>
+    {
+        public int Age { get; set; }
+    }
+}

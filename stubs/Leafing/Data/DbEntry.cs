@@ -1,0 +1,196 @@
+// Stand-in for the Leafing ORM library: the entry point and the provider, storing models in SQLite
+// through Mono.Data.Sqlite.
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Data;
+using System.IO;
+using System.Linq;
+using Leafing.Data.Builder.Clause;
+using Leafing.Data.Model.Handler;
+using Leafing.Data.SqlEntry;
+using Mono.Data.Sqlite;
+
+namespace Leafing.Data
+{
+    public static class DbEntry
+    {
+        public static readonly DataProvider Provider = new DataProvider();
+
+        public static DataProvider Context
+        {
+            get { return Provider; }
+        }
+
+        public static void DropAndCreate(Type dbObjectType)
+        {
+            Provider.DropAndCreate(dbObjectType);
+        }
+    }
+
+    /// <summary>
+    /// appSettings key DataBase holds the SQLite connection string; absent, Data.db in the
+    /// program's folder is used.
+    /// </summary>
+    public class DataProvider
+    {
+        internal DataProvider()
+        {
+        }
+
+        public DataSet ExecuteDataset(SqlStatement sql)
+        {
+            using (SqliteConnection connection = Open())
+            using (SqliteCommand command = Command(connection, sql.SqlCommandText, sql.Parameters))
+            {
+                var ds = new DataSet();
+                new SqliteDataAdapter(command).Fill(ds);
+                return ds;
+            }
+        }
+
+        public List<T> ExecuteList<T>(SqlStatement sql)
+        {
+            EmitObjectHandlerBase handler = ObjectInfo.GetHandler(typeof(T));
+            var list = new List<T>();
+            using (SqliteConnection connection = Open(handler))
+            using (SqliteCommand command = Command(connection, sql.SqlCommandText, sql.Parameters))
+            using (SqliteDataReader reader = command.ExecuteReader())
+            {
+                while (reader.Read())
+                {
+                    list.Add((T)handler.Load(reader, true));
+                }
+            }
+            return list;
+        }
+
+        public void Insert(object obj)
+        {
+            EmitObjectHandlerBase handler = ObjectInfo.GetHandler(obj.GetType());
+            List<KeyOpValue> values = handler.InsertValues(obj);
+            string sql = values.Count == 0
+                ? "INSERT INTO [" + handler.TableName + "] DEFAULT VALUES"
+                : "INSERT INTO [" + handler.TableName + "] (" + string.Join(",", values.Select(v => "[" + v.Key + "]"))
+                  + ") VALUES (" + string.Join(",", values.Select((v, i) => "@p" + i)) + ")";
+            using (SqliteConnection connection = Open(handler))
+            {
+                Command(connection, sql, Parameters(values)).ExecuteNonQuery();
+                if (handler.KeyColumn != null)
+                {
+                    handler.SetKey(obj, Command(connection, "SELECT last_insert_rowid()").ExecuteScalar());
+                }
+            }
+            EmitObjectHandlerBase.ClearMarks(obj);
+        }
+
+        internal void Update(object obj)
+        {
+            EmitObjectHandlerBase handler = ObjectInfo.GetHandler(obj.GetType());
+            List<KeyOpValue> values = handler.UpdateValues(obj);
+            if (values.Count > 0)
+            {
+                string sql = "UPDATE [" + handler.TableName + "] SET " + string.Join(",", values.Select((v, i) => "[" + v.Key + "]=@p" + i))
+                    + " WHERE [" + handler.KeyColumn + "]=@key";
+                using (SqliteConnection connection = Open(handler))
+                {
+                    Command(connection, sql, Parameters(values).Concat(new[] { new DataParameter("@key", handler.GetKey(obj)) }).ToArray()).ExecuteNonQuery();
+                }
+            }
+            EmitObjectHandlerBase.ClearMarks(obj);
+        }
+
+        internal void Delete(object obj)
+        {
+            EmitObjectHandlerBase handler = ObjectInfo.GetHandler(obj.GetType());
+            using (SqliteConnection connection = Open(handler))
+            {
+                Command(connection, "DELETE FROM [" + handler.TableName + "] WHERE [" + handler.KeyColumn + "]=@key",
+                    new DataParameter("@key", handler.GetKey(obj))).ExecuteNonQuery();
+            }
+        }
+
+        internal T FindById<T>(long id)
+        {
+            EmitObjectHandlerBase handler = ObjectInfo.GetHandler(typeof(T));
+            string sql = "SELECT " + string.Join(",", handler.Columns.Select(c => "[" + c.Key + "]")) + " FROM [" + handler.TableName
+                + "] WHERE [" + handler.KeyColumn + "]=@key";
+            using (SqliteConnection connection = Open(handler))
+            using (SqliteDataReader reader = Command(connection, sql, new DataParameter("@key", id)).ExecuteReader())
+            {
+                return reader.Read() ? (T)handler.Load(reader, false) : default(T);
+            }
+        }
+
+        internal void DropAndCreate(Type dbObjectType)
+        {
+            EmitObjectHandlerBase handler = ObjectInfo.GetHandler(dbObjectType);
+            using (SqliteConnection connection = Open())
+            {
+                Command(connection, "DROP TABLE IF EXISTS [" + handler.TableName + "]").ExecuteNonQuery();
+                Command(connection, CreateTable(handler, "")).ExecuteNonQuery();
+            }
+        }
+
+        private static string CreateTable(EmitObjectHandlerBase handler, string condition)
+        {
+            return "CREATE TABLE " + condition + "[" + handler.TableName + "] ("
+                + string.Join(",", handler.Columns.Select(handler.ColumnDefinition)) + ")";
+        }
+
+        private static SqliteConnection Open()
+        {
+            string connectionString = ConfigurationManager.AppSettings["DataBase"]
+                ?? "Data Source=" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data.db");
+            var connection = new SqliteConnection(connectionString);
+            connection.Open();
+            return connection;
+        }
+
+        /// <summary>
+        /// Opens the database with the model's table there, creating it on first use.
+        /// </summary>
+        private static SqliteConnection Open(EmitObjectHandlerBase handler)
+        {
+            SqliteConnection connection = Open();
+            Command(connection, CreateTable(handler, "IF NOT EXISTS ")).ExecuteNonQuery();
+            return connection;
+        }
+
+        private static DataParameter[] Parameters(List<KeyOpValue> values)
+        {
+            return values.Select((v, i) => new DataParameter("@p" + i, v.Value)).ToArray();
+        }
+
+        private static SqliteCommand Command(SqliteConnection connection, string sql, params DataParameter[] parameters)
+        {
+            var command = new SqliteCommand(sql, connection);
+            foreach (DataParameter parameter in parameters)
+            {
+                command.Parameters.AddWithValue(parameter.Name, DbValue(parameter.Value));
+            }
+            return command;
+        }
+
+        private static object DbValue(object value)
+        {
+            if (value == null)
+            {
+                return DBNull.Value;
+            }
+            if (value is Enum)
+            {
+                return Convert.ToInt64(value);
+            }
+            if (value is Date)
+            {
+                return (DateTime)(Date)value;
+            }
+            if (value is Time)
+            {
+                return (DateTime)(Time)value;
+            }
+            return value;
+        }
+    }
+}
