@@ -26,7 +26,7 @@ namespace Server.WcfService
         private static System.Timers.Timer listenClientsTimer;
         public UserLoginStatusDto LoginSystem(string loginName, string loginPasswordMd5)
         {
-            UserLoginStatusDto loginStatus = UserLoginStatusDto.None;
+            UserLoginStatusDto loginStatus = UserLoginStatusDto.UnLogin;
             try
             {
                 //获取客户端IP
@@ -40,7 +40,7 @@ namespace Server.WcfService
                     //判断此用户是否已在其他IP地址登录系统
                     if (dit_callback.ContainsKey(user.Id.ToString()) && ip != dit_callback[user.Id.ToString()].ip)
                     {
-                        loginStatus = UserLoginStatusDto.LoginRepeat;
+                        loginStatus = UserLoginStatusDto.UserHaveLogin;
                     }
                     else
                     {
@@ -49,7 +49,7 @@ namespace Server.WcfService
                         {
                             if (user.LoginPassword == loginPasswordMd5)
                             {
-                                loginStatus = UserLoginStatusDto.Success;
+                                loginStatus = UserLoginStatusDto.LoginSuccessful;
 
                                 lock (syncObj)
                                 {
@@ -60,12 +60,12 @@ namespace Server.WcfService
                                 }
                             }
                             else
-                                loginStatus = UserLoginStatusDto.LoginPasswordError;
+                                loginStatus = UserLoginStatusDto.UserPasswordError;
                         }
                         else
                         {
                             //用户停用
-                            loginStatus = UserLoginStatusDto.Stop;
+                            loginStatus = UserLoginStatusDto.UserLocked;
                         }
                     }
                 }

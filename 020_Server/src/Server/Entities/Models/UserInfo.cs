@@ -11,6 +11,7 @@ namespace Server.Entities.Models {
 	/// </summary>
 	[Serializable]
 	[Cacheable]
+	[DbTable("User")]
 	[InstanceHandler(typeof(global::a.Entities.Models.UserInfoHandler))]
 	public class UserInfo : DbObjectModel<UserInfo>, ISerializable {
 		private string loginName;

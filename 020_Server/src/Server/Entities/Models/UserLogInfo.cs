@@ -11,6 +11,7 @@ namespace Server.Entities.Models {
 	/// </summary>
 	[Serializable]
 	[Cacheable]
+	[DbTable("UserLog")]
 	[InstanceHandler(typeof(global::a.Entities.Models.UserLogInfoHandler))]
 	public class UserLogInfo : DbObjectModel<UserLogInfo>, ISerializable {
 		private long userId;
