@@ -59,7 +59,8 @@ namespace Client.WcfManager
                 {
                     if (ReConnectToSystem() == ConnectStatusEnum.Connected)
                     {
-                        Invoke(proxy, action);
+                        // Retries with the proxy that ReConnectToSystem rebuilt.
+                        Invoke((TContract)this.proxy, action);
                         // Set as soon as a reconnect succeeds, whatever the nested call did, so
                         // the loop always stops after the first successful reconnect.
                         invokeSuccess = true;
@@ -105,10 +106,9 @@ namespace Client.WcfManager
                 {
                     if (ReConnectToSystem() == ConnectStatusEnum.Connected)
                     {
-                        // The proxy argument was captured before the failure, so the retried call
-                        // receives the same object that just threw, not the proxy rebuilt by
-                        // ReConnectToSystem.
-                        reTValue = Invoke(proxy, func);
+                        // Retries with the proxy that ReConnectToSystem rebuilt, not the one
+                        // captured before the failure.
+                        reTValue = Invoke((TContract)this.proxy, func);
                         invokeSuccess = true;
 
                         if (invokeSuccess == true)
