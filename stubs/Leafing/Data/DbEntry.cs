@@ -142,7 +142,10 @@ namespace Leafing.Data
         {
             string connectionString = ConfigurationManager.AppSettings["DataBase"]
                 ?? "Data Source=" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data.db");
-            var connection = new SqliteConnection(connectionString);
+            // Leafing keeps its own transactions: a connection never joins an ambient
+            // System.Transactions one (Mono's WCF leaves such a transaction on a thread after a
+            // failed connect, and joining it would roll back everything written on that thread).
+            var connection = new SqliteConnection(connectionString + ";Enlist=N");
             connection.Open();
             return connection;
         }
