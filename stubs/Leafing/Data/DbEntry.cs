@@ -75,10 +75,13 @@ namespace Leafing.Data
                   + ") VALUES (" + string.Join(",", values.Select((v, i) => "@p" + i)) + ")";
             using (SqliteConnection connection = Open(handler))
             {
-                Command(connection, sql, Parameters(values)).ExecuteNonQuery();
+                Execute(connection, sql, Parameters(values));
                 if (handler.KeyColumn != null)
                 {
-                    handler.SetKey(obj, Command(connection, "SELECT last_insert_rowid()").ExecuteScalar());
+                    using (SqliteCommand command = Command(connection, "SELECT last_insert_rowid()"))
+                    {
+                        handler.SetKey(obj, command.ExecuteScalar());
+                    }
                 }
             }
             EmitObjectHandlerBase.ClearMarks(obj);
@@ -94,7 +97,7 @@ namespace Leafing.Data
                     + " WHERE [" + handler.KeyColumn + "]=@key";
                 using (SqliteConnection connection = Open(handler))
                 {
-                    Command(connection, sql, Parameters(values).Concat(new[] { new DataParameter("@key", handler.GetKey(obj)) }).ToArray()).ExecuteNonQuery();
+                    Execute(connection, sql, Parameters(values).Concat(new[] { new DataParameter("@key", handler.GetKey(obj)) }).ToArray());
                 }
             }
             EmitObjectHandlerBase.ClearMarks(obj);
@@ -105,8 +108,8 @@ namespace Leafing.Data
             EmitObjectHandlerBase handler = ObjectInfo.GetHandler(obj.GetType());
             using (SqliteConnection connection = Open(handler))
             {
-                Command(connection, "DELETE FROM [" + handler.TableName + "] WHERE [" + handler.KeyColumn + "]=@key",
-                    new DataParameter("@key", handler.GetKey(obj))).ExecuteNonQuery();
+                Execute(connection, "DELETE FROM [" + handler.TableName + "] WHERE [" + handler.KeyColumn + "]=@key",
+                    new DataParameter("@key", handler.GetKey(obj)));
             }
         }
 
@@ -116,7 +119,8 @@ namespace Leafing.Data
             string sql = "SELECT " + string.Join(",", handler.Columns.Select(c => "[" + c.Key + "]")) + " FROM [" + handler.TableName
                 + "] WHERE [" + handler.KeyColumn + "]=@key";
             using (SqliteConnection connection = Open(handler))
-            using (SqliteDataReader reader = Command(connection, sql, new DataParameter("@key", id)).ExecuteReader())
+            using (SqliteCommand command = Command(connection, sql, new DataParameter("@key", id)))
+            using (SqliteDataReader reader = command.ExecuteReader())
             {
                 return reader.Read() ? (T)handler.Load(reader, false) : default(T);
             }
@@ -127,15 +131,14 @@ namespace Leafing.Data
             EmitObjectHandlerBase handler = ObjectInfo.GetHandler(dbObjectType);
             using (SqliteConnection connection = Open())
             {
-                Command(connection, "DROP TABLE IF EXISTS [" + handler.TableName + "]").ExecuteNonQuery();
-                Command(connection, CreateTable(handler, "")).ExecuteNonQuery();
+                Execute(connection, "DROP TABLE IF EXISTS [" + handler.TableName + "]");
+                Execute(connection, CreateTable(handler, ""));
             }
         }
 
         private static string CreateTable(EmitObjectHandlerBase handler, string condition)
         {
-            return "CREATE TABLE " + condition + "[" + handler.TableName + "] ("
-                + string.Join(",", handler.Columns.Select(handler.ColumnDefinition)) + ")";
+            return "CREATE TABLE " + condition + "[" + handler.TableName + "] (" + handler.ColumnDefinitions + ")";
         }
 
         private static SqliteConnection Open()
@@ -156,13 +159,21 @@ namespace Leafing.Data
         private static SqliteConnection Open(EmitObjectHandlerBase handler)
         {
             SqliteConnection connection = Open();
-            Command(connection, CreateTable(handler, "IF NOT EXISTS ")).ExecuteNonQuery();
+            Execute(connection, CreateTable(handler, "IF NOT EXISTS "));
             return connection;
         }
 
         private static DataParameter[] Parameters(List<KeyOpValue> values)
         {
             return values.Select((v, i) => new DataParameter("@p" + i, v.Value)).ToArray();
+        }
+
+        private static void Execute(SqliteConnection connection, string sql, params DataParameter[] parameters)
+        {
+            using (SqliteCommand command = Command(connection, sql, parameters))
+            {
+                command.ExecuteNonQuery();
+            }
         }
 
         private static SqliteCommand Command(SqliteConnection connection, string sql, params DataParameter[] parameters)

@@ -28,6 +28,8 @@ namespace Leafing.Data.Model.Handler
     {
         private Type modelType;
         private List<KeyValuePair<string, string>> columns;
+        private List<string> memberColumns;
+        private string columnDefinitions;
 
         public abstract object CreateInstance();
 
@@ -131,10 +133,18 @@ namespace Leafing.Data.Model.Handler
 
         internal List<string> MemberColumns
         {
-            get { return Columns.Select(c => c.Key).Where(c => c != KeyColumn).ToList(); }
+            get { return memberColumns ?? (memberColumns = Columns.Select(c => c.Key).Where(c => c != KeyColumn).ToList()); }
         }
 
-        internal string ColumnDefinition(KeyValuePair<string, string> column)
+        /// <summary>
+        /// The table's columns with their types, as CREATE TABLE lists them.
+        /// </summary>
+        internal string ColumnDefinitions
+        {
+            get { return columnDefinitions ?? (columnDefinitions = string.Join(",", Columns.Select(ColumnDefinition))); }
+        }
+
+        private string ColumnDefinition(KeyValuePair<string, string> column)
         {
             if (column.Key == KeyColumn)
             {
