@@ -282,6 +282,14 @@ namespace Leafing.Data.Model.Handler
             get { return KeyColumn != null; }
         }
 
+        /// <summary>
+        /// The members written on insert and update: all but the generated key.
+        /// </summary>
+        private List<ModelMember> Written
+        {
+            get { return members.Skip(Keyed ? 1 : 0).ToList(); }
+        }
+
         public override object CreateInstance()
         {
             return Activator.CreateInstance(type);
@@ -336,7 +344,7 @@ namespace Leafing.Data.Model.Handler
 
         protected override void SetValuesForInsertDirect(List<KeyOpValue> values, object o)
         {
-            List<ModelMember> written = members.Skip(Keyed ? 1 : 0).ToList();
+            List<ModelMember> written = Written;
             for (int i = 0; i < written.Count; i++)
             {
                 values.Add(NewKeyValue(i, written[i].GetValue(o)));
@@ -345,7 +353,7 @@ namespace Leafing.Data.Model.Handler
 
         protected override void SetValuesForUpdateDirect(List<KeyOpValue> values, object o)
         {
-            List<ModelMember> written = members.Skip(Keyed ? 1 : 0).ToList();
+            List<ModelMember> written = Written;
             for (int i = 0; i < written.Count; i++)
             {
                 AddKeyValue(values, o, written[i].Name, i, written[i].GetValue(o));
