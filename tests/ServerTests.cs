@@ -1,7 +1,9 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Reflection;
 using System.ServiceModel;
 using System.Threading;
 using Client.BLLService;
@@ -39,13 +41,18 @@ namespace Backend.Tests
             {
                 systemBLL.LeaveSystem();
             }
-            // admin and bob, the users a test logs in, go offline before the next test
-            foreach (string id in new[] { "1", "2" })
+            // every user a test logs in goes offline before the next test
+            lock (ServiceField("syncObj"))
             {
-                new ImplementService().LeaveSystem(id);
+                ((IDictionary)ServiceField("dit_callback")).Clear();
             }
             ((ICommunicationObject)proxy).Abort();
             base.Dispose();
+        }
+
+        private static object ServiceField(string name)
+        {
+            return typeof(ImplementService).GetField(name, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
         }
 
         private long AddUser(string loginName, bool enabled)
@@ -115,6 +122,32 @@ namespace Backend.Tests
             proxy.LeaveSystem(proxy.FindUserByLoginName("admin").Id.ToString());
 
             Assert.Equal(UserLoginStatusDto.LoginSuccessful, LoginFromAnotherAddress("admin", "admin888"));
+        }
+
+        [Fact]
+        public void ALoginAgainFromTheSameAddressTakesTheUsersMessages()
+        {
+            var newInbox = new Inbox();
+            IWcfContract again = ServerFixture.Proxy(newInbox);
+            proxy.LoginSystem("admin", MD5Hashing.HashString("admin888"));
+
+            Assert.Equal(UserLoginStatusDto.LoginSuccessful, again.LoginSystem("admin", MD5Hashing.HashString("admin888")));
+            server.Type("hello");
+            ServerFixture.WaitFor(() => newInbox.Messages.Contains("hello"));
+            ((ICommunicationObject)again).Abort();
+        }
+
+        [Fact]
+        public void OnlyTheSessionThatLoggedAUserInMakesItLeave()
+        {
+            IWcfContract other = ServerFixture.Proxy(new Inbox());
+            string adminId = other.FindUserByLoginName("admin").Id.ToString();
+            proxy.LoginSystem("admin", MD5Hashing.HashString("admin888"));
+
+            other.LeaveSystem(adminId);
+            server.Type("hello");
+            ServerFixture.WaitFor(() => inbox.Messages.Contains("hello"));
+            ((ICommunicationObject)other).Abort();
         }
 
         [Fact]

@@ -37,7 +37,8 @@ namespace Server.WcfService
                 user = FindUserByLoginName(loginName);
                 if (user != null)
                 {
-                    //判断此用户是否已在其他IP地址登录系统
+                    //判断此用户是否已在其他IP地址登录系统（与计时器、退出共用同步锁）
+                    lock (syncObj)
                     if (dit_callback.ContainsKey(user.Id.ToString()) && ip != dit_callback[user.Id.ToString()].ip)
                     {
                         loginStatus = UserLoginStatusDto.UserHaveLogin;
@@ -53,9 +54,9 @@ namespace Server.WcfService
 
                                 lock (syncObj)
                                 {
-                                    //添加用户回调地址
+                                    //添加用户回调地址，同一IP重新登录时替换旧的连接
                                     IWcfCallback callback = OperationContext.Current.GetCallbackChannel<IWcfCallback>();
-                                    dit_callback.Add(user.Id.ToString(), new Client(callback, ip, port, DateTime.Now));
+                                    dit_callback[user.Id.ToString()] = new Client(callback, ip, port, DateTime.Now);
                                     Logger.System.Trace("用户" + user.Id.ToString() + "：登录！");
                                 }
                             }
@@ -85,7 +86,8 @@ namespace Server.WcfService
             {
                 lock (syncObj)
                 {
-                    if (dit_callback.ContainsKey(uid))
+                    //只有登录此用户的会话才能为其更新心跳
+                    if (dit_callback.ContainsKey(uid) && dit_callback[uid].ip == ClientIpInfo.ClientIp() && dit_callback[uid].port == ClientIpInfo.ClientPort())
                     {
                         client = dit_callback[uid];
                         client.updatetime = DateTime.Now;
@@ -105,7 +107,8 @@ namespace Server.WcfService
             {
                 lock (syncObj)
                 {
-                    if (dit_callback.ContainsKey(uid))
+                    //只有登录此用户的会话才能让其退出
+                    if (dit_callback.ContainsKey(uid) && dit_callback[uid].ip == ClientIpInfo.ClientIp() && dit_callback[uid].port == ClientIpInfo.ClientPort())
                     {
                         dit_callback.Remove(uid);
                         Logger.System.Trace("用户" + uid + "退出系统！");
