@@ -262,6 +262,33 @@ namespace Backend.Tests
             Assert.Contains("用户1：登录！", server.Output.Since(mark));
         }
 
+        [Fact]
+        public void AFailingCallIsRetriedOnceAfterEachReconnect()
+        {
+            WcfManage wcfManage = WcfManage.InitWcfManage();
+            systemBLL.ConnectToSystem();
+            systemBLL.LoginSystem("admin", "admin888");
+            int calls = 0, funcCalls = 0;
+
+            // a call that fails until its fifth try: the client gives up after its three retries
+            wcfManage.Invoke<IWcfContract>(null, p => { if (++calls < 5) throw new CommunicationException(); });
+            Assert.Null(wcfManage.Invoke<IWcfContract, string>(null, p => ++funcCalls < 5 ? throw new CommunicationException() : "answered"));
+
+            Assert.Equal(new[] { 4, 4 }, new[] { calls, funcCalls });
+            Assert.Equal("admin", wcfManage.FindUserById(commonVariable.UserInfo.Id).LoginName);
+        }
+
+        [Fact]
+        public void AfterAFailedInitTheNextInitReconnects()
+        {
+            systemBLL.ConnectToSystem();
+            server.Stop();
+            server.Start();
+
+            Assert.False(systemBLL.InitSystemDatabase());
+            Assert.True(systemBLL.InitSystemDatabase());
+        }
+
         private class Inbox : IWcfCallback
         {
             public readonly List<string> Messages = new List<string>();

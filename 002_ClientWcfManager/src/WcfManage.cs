@@ -53,17 +53,22 @@ namespace Client.WcfManager
             {
                 PrintDebug.PrintErrorInfo(ex);
 
-                // Each retry reconnects and logs in again, then recurses; a failing nested call
-                // can start its own retry loop, so attempts multiply beyond CommunicateRetryCount.
+                // Each retry reconnects and logs in again, then calls once more, at most
+                // CommunicateRetryCount times; the loop stops at the first call that succeeds.
                 for (int i = 0; i < commonVariable.CommunicateRetryCount; i++)
                 {
                     if (ReConnectToSystem() == ConnectStatusEnum.Connected)
                     {
                         // Retries with the proxy that ReConnectToSystem rebuilt.
-                        Invoke((TContract)this.proxy, action);
-                        // Set as soon as a reconnect succeeds, whatever the nested call did, so
-                        // the loop always stops after the first successful reconnect.
-                        invokeSuccess = true;
+                        try
+                        {
+                            action.Invoke((TContract)this.proxy);
+                            invokeSuccess = true;
+                        }
+                        catch (Exception retryEx)
+                        {
+                            PrintDebug.PrintErrorInfo(retryEx);
+                        }
 
                         if (invokeSuccess == true)
                         {
@@ -108,8 +113,15 @@ namespace Client.WcfManager
                     {
                         // Retries with the proxy that ReConnectToSystem rebuilt, not the one
                         // captured before the failure.
-                        reTValue = Invoke((TContract)this.proxy, func);
-                        invokeSuccess = true;
+                        try
+                        {
+                            reTValue = func.Invoke((TContract)this.proxy);
+                            invokeSuccess = true;
+                        }
+                        catch (Exception retryEx)
+                        {
+                            PrintDebug.PrintErrorInfo(retryEx);
+                        }
 
                         if (invokeSuccess == true)
                         {
@@ -137,6 +149,9 @@ namespace Client.WcfManager
                 connectStatus = ConnectStatusEnum.Connecting;
 
                 InstanceContext instanceContext = new InstanceContext(new WcfCallback());
+                // The factory of an earlier connect is closed with its channels.
+                if (channelFactory != null)
+                    channelFactory.Abort();
                 // "ImplementService" must name a client endpoint in the application configuration,
                 // or the factory constructor throws.
                 channelFactory = new DuplexChannelFactory<IWcfContract>(instanceContext, "ImplementService");
@@ -169,11 +184,10 @@ namespace Client.WcfManager
                 PrintDebug.PrintLogInfo("正在重连！");
 
                 reConnectToSystemStatus = ConnectStatusEnum.Connecting;
-                // Reuses the factory from ConnectToSystem; if that was never called or failed,
-                // channelFactory is null and this throws.
-                proxy = channelFactory.CreateChannel();//与服务器建立信道
-                // LoginSystem checks commonVariable.ConnectStatus first, so if it is not already
-                // Connected the login is skipped and returns UnLogin, making the reconnect fail.
+                // Builds the factory and channel anew as ConnectToSystem does, which closes the old
+                // ones, and stores the status, so that LoginSystem logs in over the new channel even
+                // after an earlier reconnect failed.
+                commonVariable.ConnectStatus = ConnectToSystem();//与服务器建立信道
                 if (LoginSystem(commonVariable.UserInfo.LoginName, commonVariable.UserInfo.LoginPassword) == UserLoginStatusDto.LoginSuccessful)
                 {
                     PrintDebug.PrintLogInfo("重连成功！");
@@ -194,8 +208,7 @@ namespace Client.WcfManager
                 reConnectToSystemStatus = ConnectStatusEnum.Disconnected;
             }
 
-            // Stored only here, so a failed reconnect blocks every later Invoke until a reconnect
-            // succeeds.
+            // A failed reconnect blocks every later Invoke until a connect or reconnect succeeds.
             commonVariable.ConnectStatus = reConnectToSystemStatus;
             return reConnectToSystemStatus;
         }
@@ -272,26 +285,31 @@ namespace Client.WcfManager
         public void StopUpdateHeartThread()
         {
             Monitor.Enter(this);
-
-            // Throws if StartUpdateHeartThread was never called, because heartThread is still
-            // null.
-            if (heartThread.IsAlive)
+            try
             {
-                try
+                // Throws if StartUpdateHeartThread was never called, because heartThread is still
+                // null.
+                if (heartThread.IsAlive)
                 {
-                    // Abort raises ThreadAbortException inside the heartbeat loop, and Join waits
-                    // for that thread to finish.
-                    heartThread.Abort();
-                    heartThread.Join();
-                }
-                catch (Exception ex)
-                {
-                    PrintDebug.PrintErrorInfo(ex);
-                    Thread.ResetAbort();
+                    try
+                    {
+                        // Abort raises ThreadAbortException inside the heartbeat loop, and Join waits
+                        // for that thread to finish.
+                        heartThread.Abort();
+                        heartThread.Join();
+                    }
+                    catch (Exception ex)
+                    {
+                        PrintDebug.PrintErrorInfo(ex);
+                        Thread.ResetAbort();
+                    }
                 }
             }
-
-            Monitor.Exit(this);
+            finally
+            {
+                // Exited whatever was thrown, so the lock is never left held.
+                Monitor.Exit(this);
+            }
         }
 
         /// <summary>
@@ -327,10 +345,10 @@ namespace Client.WcfManager
 
                 PrintDebug.PrintErrorInfo(ex);
 
-                // Clears the status before reconnecting; ConnectToSystem does not set it back, so
-                // later calls stay blocked until a reconnect succeeds.
+                // Clears the status, then stores the one that reconnecting gives, so later calls
+                // go through again once the channel is rebuilt.
                 commonVariable.ConnectStatus = ConnectStatusEnum.Disconnected;
-                ConnectToSystem();
+                commonVariable.ConnectStatus = ConnectToSystem();
             }
 
             return initSuccess;
