@@ -32,6 +32,8 @@ namespace Server.DatabaseService
         public void Update(UserDto userDto)
         {
             UserInfo info = userDao.FindById(userDto.Id);
+            if (info == null)
+                return;
             if (userDto.LoginName != info.LoginName)
                 info.LoginName = userDto.LoginName;
             if (userDto.LoginPassword != info.LoginPassword)
