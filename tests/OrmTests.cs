@@ -153,6 +153,25 @@ namespace Backend.Tests
         }
 
         [Fact]
+        public void JoinedRowsLoadByTheAliasesOfTheirSelectLists()
+        {
+            var joined = new DateTime(2008, 7, 22, 12, 30, 50);
+            DbEntry.Provider.ExecuteDataset(new SqlStatement("CREATE TABLE [SampleData] ([Id] INTEGER, [Name] TEXT, [Role] INT, [JoinDate] DATETIME, [Age] INT);"
+                + "CREATE TABLE [LeafingEnum] ([Id] INT, [Name] TEXT);"
+                + "INSERT INTO [SampleData] VALUES (4, 'tom', 1, @joined, 18); INSERT INTO [LeafingEnum] VALUES (1, 'Worker')", new DataParameter("@joined", joined)));
+
+            JoinTable1 one = DbEntry.Provider.ExecuteList<JoinTable1>(new SqlStatement(
+                "SELECT SampleData.Id AS Id, Name, Role, JoinDate, Age FROM SampleData")).Single();
+            JoinTable2 two = DbEntry.Provider.ExecuteList<JoinTable2>(new SqlStatement(
+                "SELECT SampleData.Id AS Id, SampleData.Name AS Name, Role, JoinDate, Age, LeafingEnum.Name AS EnumName"
+                + " FROM SampleData JOIN LeafingEnum ON LeafingEnum.Id = SampleData.Role")).Single();
+
+            Assert.Equal(new object[] { 4L, "tom", UserRole.Worker, joined, 18 }, new object[] { one.Id, one.Name, one.Role, one.JoinDate, one.Age });
+            Assert.Equal(new object[] { 4L, "tom", UserRole.Worker, joined, 18, "Worker" },
+                new object[] { two.Id, two.Name, two.Role, two.JoinDate, two.Age, two.EnumName });
+        }
+
+        [Fact]
         public void MembershipUsersAndRolesMapThroughTheirHandlers()
         {
             var old = new DateTime(2000, 1, 1);

@@ -25,9 +25,9 @@ namespace DataMappers {
 	
 		protected override void LoadSimpleValuesByName(object o, System.Data.IDataReader dr) {
 			var typedObj = (global::OrmCommon.JoinTable1)o;
-			// The Id column is qualified by its table so it cannot be confused with a joined Id.
-			// It is aliased back to Id in the select list.
-			typedObj.Id = (System.Int64)dr["SampleData.Id"];
+			// The select list qualifies the Id column by its table and aliases it back to Id, so the
+			// reader names it Id.
+			typedObj.Id = (System.Int64)dr["Id"];
 			typedObj.Name = (System.String)dr["Name"];
 			typedObj.Role = (global::OrmCommon.UserRole)dr["Role"];
 			typedObj.JoinDate = (System.DateTime)dr["JoinDate"];

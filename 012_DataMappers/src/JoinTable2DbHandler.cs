@@ -25,14 +25,14 @@ namespace DataMappers {
 	
 		protected override void LoadSimpleValuesByName(object o, System.Data.IDataReader dr) {
 			var typedObj = (global::OrmCommon.JoinTable2)o;
-			typedObj.Id = (System.Int64)dr["SampleData.Id"];
-			// Without the table qualifier, Name would be ambiguous between the two joined tables.
-			typedObj.Name = (System.String)dr["SampleData.Name"];
+			// The qualified columns are read by the aliases that the select list gives them.
+			typedObj.Id = (System.Int64)dr["Id"];
+			typedObj.Name = (System.String)dr["Name"];
 			typedObj.Role = (global::OrmCommon.UserRole)dr["Role"];
 			typedObj.JoinDate = (System.DateTime)dr["JoinDate"];
 			typedObj.Age = (System.Int32)dr["Age"];
 			// The second Name column is exposed under the alias EnumName.
-			typedObj.EnumName = (System.String)dr["LeafingEnum.Name"];
+			typedObj.EnumName = (System.String)dr["EnumName"];
 		}
 	
 		protected override void LoadRelationValuesByIndex(object o, System.Data.IDataReader dr) {
