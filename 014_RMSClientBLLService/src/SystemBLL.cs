@@ -24,9 +24,9 @@ namespace RMS.Client.BLLService
 
         public UserLoginStatusDto LoginSystem(string loginName, string loginPassword)
         {
-            UserLoginStatusDto userLoginStatus = UserLoginStatusDto.LoginNameError;
+            UserLoginStatusDto userLoginStatus = UserLoginStatusDto.UserNameError;
             userLoginStatus = this.wcfManage.LoginSystem(loginName, MD5Hashing.HashString(loginPassword));
-            if (userLoginStatus == UserLoginStatusDto.Success)
+            if (userLoginStatus == UserLoginStatusDto.LoginSuccessful)
             {
                 commonVariable.UserInfo = wcfManage.FindUserByLoginName(loginName);
                 this.wcfManage.StartUpdateHeartThread();

@@ -67,7 +67,7 @@ namespace RMS.Client.CommonInfo
         /// <summary>
         /// 用户登录状态
         /// </summary>
-        private static UserLoginStatusDto _UserLoginStatusDto = UserLoginStatusDto.Init;
+        private static UserLoginStatusDto _UserLoginStatusDto = UserLoginStatusDto.UnLogin;
         #endregion
     }
 }

@@ -40,7 +40,8 @@ namespace RMS.Client.WcfManager
         /// <summary>
         /// Runs action only while ConnectStatus is Connected; otherwise nothing is sent and no
         /// error is raised. On an exception it tries ReConnectToSystem up to CommunicateRetryCount
-        /// times and calls itself again after the first successful reconnect.
+        /// times, calling once more on the rebuilt channel after each successful reconnect until a
+        /// call succeeds.
         /// </summary>
         public void Invoke<TContract>(TContract proxy, Action<TContract> action)
         {
@@ -62,10 +63,17 @@ namespace RMS.Client.WcfManager
                 {
                     if (ReConnectToSystem() == ConnectStatusEnum.Connected)
                     {
-                        // The proxy argument still holds the channel captured before reconnecting,
-                        // while ReConnectToSystem replaces the field proxy with a new channel.
-                        Invoke(proxy, action);
-                        result = true;
+                        // Calls on the channel that ReConnectToSystem rebuilt, not the one captured
+                        // before reconnecting.
+                        try
+                        {
+                            action((TContract)this.proxy);
+                            result = true;
+                        }
+                        catch (Exception retryEx)
+                        {
+                            PrintDebug.PrintErrorInfo(retryEx);
+                        }
                         if (result)
                         {
                             break;
@@ -100,8 +108,15 @@ namespace RMS.Client.WcfManager
                 {
                     if (ReConnectToSystem() == ConnectStatusEnum.Connected)
                     {
-                        re = Invoke(proxy, func);
-                        result = true;
+                        try
+                        {
+                            re = func((TContract)this.proxy);
+                            result = true;
+                        }
+                        catch (Exception retryEx)
+                        {
+                            PrintDebug.PrintErrorInfo(retryEx);
+                        }
                         if (result)
                         {
                             break;
@@ -121,11 +136,14 @@ namespace RMS.Client.WcfManager
         /// </summary>
         public ConnectStatusEnum ConnectToSystem()
         {
-            ConnectStatusEnum connectStatusEnum = ConnectStatusEnum.Disable;
+            ConnectStatusEnum connectStatusEnum = ConnectStatusEnum.Disconnected;
             try
             {
                 connectStatusEnum = ConnectStatusEnum.Connecting;
                 InstanceContext context = new InstanceContext(new WcfCallback());
+                //关闭上次连接的工厂及其信道
+                if (channelFactory != null)
+                    channelFactory.Abort();
                 channelFactory = new DuplexChannelFactory<IWcfContract>(context, "ImplementService");
                 proxy = channelFactory.CreateChannel();
                 connectStatusEnum = ConnectStatusEnum.Connected;
@@ -135,36 +153,34 @@ namespace RMS.Client.WcfManager
             catch (Exception ex)
             {
                 PrintDebug.PrintErrorInfo(ex);
-                connectStatusEnum = ConnectStatusEnum.Disable;
+                connectStatusEnum = ConnectStatusEnum.Disconnected;
             }
             return connectStatusEnum;
         }
 
         /// <summary>
-        /// Reuses the existing channelFactory, so ConnectToSystem must have succeeded first;
-        /// otherwise the null factory throws and the result is Disable. Logs in again with the
-        /// stored UserInfo and always writes the outcome to ConnectStatus.
+        /// Builds the factory and channel anew through ConnectToSystem, which closes the old ones,
+        /// logs in again with the stored UserInfo and always writes the outcome to ConnectStatus.
         /// </summary>
         public ConnectStatusEnum ReConnectToSystem()
         {
-            ConnectStatusEnum connectStatusEnum = ConnectStatusEnum.Disable;
+            ConnectStatusEnum connectStatusEnum = ConnectStatusEnum.Disconnected;
             try
             {
                 PrintDebug.PrintLogInfo("正在重连！");
                 connectStatusEnum = ConnectStatusEnum.Connecting;
-                proxy = channelFactory.CreateChannel();
-                // LoginSystem only calls the server when ConnectStatus is already Connected, so
-                // after a failed attempt has stored Disable, later retries return SuLoginNoStart
-                // without contacting the server.
+                // LoginSystem only calls the server when ConnectStatus is Connected, so the status
+                // of the new channel is stored first, even after a failed attempt stored Disconnected.
+                this.commonVariable.ConnectStatus = ConnectToSystem();
                 var re=LoginSystem(commonVariable.UserInfo.LoginName, commonVariable.UserInfo.LoginPassword);
-                if (re == UserLoginStatusDto.SuLogin)
+                if (re == UserLoginStatusDto.LoginSuccessful)
                 {
                     PrintDebug.PrintLogInfo("重连成功！");
                     connectStatusEnum = ConnectStatusEnum.Connected;
                 }
                 else
                 {
-                    connectStatusEnum = ConnectStatusEnum.Disable;
+                    connectStatusEnum = ConnectStatusEnum.Disconnected;
                 }
 
 
@@ -173,7 +189,7 @@ namespace RMS.Client.WcfManager
             {
                 PrintDebug.PrintErrorInfo(ex);
                 PrintDebug.PrintLogInfo("重连失败！");
-                connectStatusEnum = ConnectStatusEnum.Disable;
+                connectStatusEnum = ConnectStatusEnum.Disconnected;
             }
             this.commonVariable.ConnectStatus = connectStatusEnum;
 
@@ -181,12 +197,12 @@ namespace RMS.Client.WcfManager
         }
 
         /// <summary>
-        /// Returns SuLoginNoStart when not connected or when the call throws, so callers cannot
+        /// Returns UnLogin when not connected or when the call throws, so callers cannot
         /// tell those two cases apart.
         /// </summary>
         public UserLoginStatusDto LoginSystem(string loginName, string loginPasswordMd5)
         {
-            UserLoginStatusDto userLoginStatusDto = UserLoginStatusDto.SuLoginNoStart;
+            UserLoginStatusDto userLoginStatusDto = UserLoginStatusDto.UnLogin;
 
             try
             {
@@ -254,20 +270,27 @@ namespace RMS.Client.WcfManager
         public void StopUpdateHeartThread()
         {
             System.Threading.Monitor.Enter(this);
-            if (heartThread.IsAlive == true)
+            try
             {
-                try
+                if (heartThread.IsAlive == true)
                 {
-                    heartThread.Abort();
-                    heartThread.Join();
-                }
-                catch (Exception ex)
-                {
-                    PrintDebug.PrintErrorInfo(ex);
-                    System.Threading.Thread.ResetAbort();
+                    try
+                    {
+                        heartThread.Abort();
+                        heartThread.Join();
+                    }
+                    catch (Exception ex)
+                    {
+                        PrintDebug.PrintErrorInfo(ex);
+                        System.Threading.Thread.ResetAbort();
+                    }
                 }
             }
-            System.Threading.Monitor.Exit(this);
+            finally
+            {
+                //无论是否抛出异常都释放锁
+                System.Threading.Monitor.Exit(this);
+            }
         }
 
         /// <summary>
@@ -285,8 +308,8 @@ namespace RMS.Client.WcfManager
 
 
         /// <summary>
-        /// On failure marks the connection Disable and rebuilds the channel, but the status is not
-        /// set back to Connected here.
+        /// On failure marks the connection Disconnected, rebuilds the channel and stores the status
+        /// that gives.
         /// </summary>
         public bool InitDatabase()
         {
@@ -302,8 +325,8 @@ namespace RMS.Client.WcfManager
             {
                 result = false;
                 PrintDebug.PrintErrorInfo(ex);
-                commonVariable.ConnectStatus = ConnectStatusEnum.Disable;
-                ConnectToSystem();
+                commonVariable.ConnectStatus = ConnectStatusEnum.Disconnected;
+                commonVariable.ConnectStatus = ConnectToSystem();
             }
             return result;
         }
