@@ -36,6 +36,10 @@ namespace RMS.Server.DatabaseService
         public void Update(UserDto userDto)
         {
             var userInfo = userDao.FindById(userDto.Id);
+            if (userInfo == null)
+            {
+                return;
+            }
 
             if (userDto.LoginName != userInfo.LoginName)
             {

@@ -35,7 +35,7 @@ namespace RMS.Server.WcfService
         /// <returns>返回登入状态</returns>
         public UserLoginStatusDto LoginSystem(string loginName, string loginPasswordMd5)
         {
-            UserLoginStatusDto result = UserLoginStatusDto.Error;
+            UserLoginStatusDto result = UserLoginStatusDto.UnLogin;
 
             try
             {
@@ -47,11 +47,13 @@ namespace RMS.Server.WcfService
 
                 if (null != userDto)
                 {
+                    //与定时器、退出共用同步锁读取字典
+                    lock (syncObj)
                     if (dit_callback.ContainsKey(userDto.Id.ToString()))
                     {
                         if (ip != dit_callback[userDto.Id.ToString()].ip)
                         {
-                            result = UserLoginStatusDto.OtherLogined;
+                            result = UserLoginStatusDto.UserHaveLogin;
                             return result;
                         }
                     }
@@ -60,7 +62,7 @@ namespace RMS.Server.WcfService
                     {
                         if (userDto.LoginPassword == loginPasswordMd5)
                         {
-                            result = UserLoginStatusDto.Successed;
+                            result = UserLoginStatusDto.LoginSuccessful;
 
                             lock (syncObj)
                             {
@@ -76,12 +78,12 @@ namespace RMS.Server.WcfService
                         }
                         else
                         {
-                            result = UserLoginStatusDto.PasswordError;
+                            result = UserLoginStatusDto.UserPasswordError;
                         }
                     }
                     else
                     {
-                        result = UserLoginStatusDto.Disabled;
+                        result = UserLoginStatusDto.UserLocked;
                     }
 
                 }
@@ -105,7 +107,8 @@ namespace RMS.Server.WcfService
             {
                 lock (syncObj)
                 {
-                    if (dit_callback.ContainsKey(uid))
+                    //只有登录此用户的会话才能为其更新心跳
+                    if (dit_callback.ContainsKey(uid) && dit_callback[uid].ip == ClientIpInfo.ClientIp() && dit_callback[uid].port == ClientIpInfo.ClientPort())
                     {
                         Client tempClient = dit_callback[uid];
                         tempClient.updatetime = DateTime.Now;
@@ -130,7 +133,8 @@ namespace RMS.Server.WcfService
             {
                 lock (syncObj)
                 {
-                    if (dit_callback.ContainsKey(uid))
+                    //只有登录此用户的会话才能让其退出
+                    if (dit_callback.ContainsKey(uid) && dit_callback[uid].ip == ClientIpInfo.ClientIp() && dit_callback[uid].port == ClientIpInfo.ClientPort())
                     {
                         dit_callback.Remove(uid);
 
