@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-namespace a.Entities.Models
+namespace Server.Entities.Models
 {
 	using System;
 

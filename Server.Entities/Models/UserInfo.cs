@@ -12,7 +12,7 @@ namespace Server.Entities.Models {
 	[Serializable]
 	[Cacheable]
 	[DbTable("User")]
-	[InstanceHandler(typeof(global::a.Entities.Models.UserInfoHandler))]
+	[InstanceHandler(typeof(UserInfoHandler))]
 	public class UserInfo : DbObjectModel<UserInfo>, ISerializable {
 		private string loginName;
 		private string loginPassword;
@@ -26,7 +26,7 @@ namespace Server.Entities.Models {
 		/// <summary>
 		/// Length(50) caps the LoginName column; the other strings carry no length here.
 		/// </summary>
-		[InstanceHandler(typeof(global::a.Entities.Models.UserInfoLoginNameMemberHandler))]
+		[InstanceHandler(typeof(UserInfoLoginNameMemberHandler))]
 		[Length(50)]
 		public string LoginName {
 			get { return loginName; }
@@ -40,7 +40,7 @@ namespace Server.Entities.Models {
 			}
 		}
 
-		[InstanceHandler(typeof(global::a.Entities.Models.UserInfoLoginPasswordMemberHandler))]
+		[InstanceHandler(typeof(UserInfoLoginPasswordMemberHandler))]
 		public string LoginPassword {
 			get { return loginPassword; }
 			set {
@@ -51,7 +51,7 @@ namespace Server.Entities.Models {
 			}
 		}
 
-		[InstanceHandler(typeof(global::a.Entities.Models.UserInfoEnabledMemberHandler))]
+		[InstanceHandler(typeof(UserInfoEnabledMemberHandler))]
 		public bool Enabled {
 			get { return enabled; }
 			set {
@@ -62,7 +62,7 @@ namespace Server.Entities.Models {
 			}
 		}
 
-		[InstanceHandler(typeof(global::a.Entities.Models.UserInfoRealNameMemberHandler))]
+		[InstanceHandler(typeof(UserInfoRealNameMemberHandler))]
 		public string RealName {
 			get { return realName; }
 			set {
@@ -73,7 +73,7 @@ namespace Server.Entities.Models {
 			}
 		}
 
-		[InstanceHandler(typeof(global::a.Entities.Models.UserInfoJobNumberMemberHandler))]
+		[InstanceHandler(typeof(UserInfoJobNumberMemberHandler))]
 		public string JobNumber {
 			get { return jobNumber; }
 			set {
@@ -84,7 +84,7 @@ namespace Server.Entities.Models {
 			}
 		}
 
-		[InstanceHandler(typeof(global::a.Entities.Models.UserInfoPhoneNumberMemberHandler))]
+		[InstanceHandler(typeof(UserInfoPhoneNumberMemberHandler))]
 		public string PhoneNumber {
 			get { return phoneNumber; }
 			set {
@@ -99,7 +99,7 @@ namespace Server.Entities.Models {
 		/// SpecialName keeps CreatedOn out of the plain insert and update values; its value is
 		/// supplied in the handler's special entries.
 		/// </summary>
-		[InstanceHandler(typeof(global::a.Entities.Models.UserInfoCreatedOnMemberHandler))]
+		[InstanceHandler(typeof(UserInfoCreatedOnMemberHandler))]
 		[SpecialName]
 		public DateTime CreatedOn {
 			get { return createdOn; }
@@ -111,7 +111,7 @@ namespace Server.Entities.Models {
 			}
 		}
 
-		[InstanceHandler(typeof(global::a.Entities.Models.UserInfoUpdatedOnMemberHandler))]
+		[InstanceHandler(typeof(UserInfoUpdatedOnMemberHandler))]
 		[SpecialName]
 		public DateTime? UpdatedOn {
 			get { return updatedOn; }

@@ -12,7 +12,7 @@ namespace Server.Entities.Models {
 	[Serializable]
 	[Cacheable]
 	[DbTable("UserLog")]
-	[InstanceHandler(typeof(global::a.Entities.Models.UserLogInfoHandler))]
+	[InstanceHandler(typeof(UserLogInfoHandler))]
 	public class UserLogInfo : DbObjectModel<UserLogInfo>, ISerializable {
 		private long userId;
 		private string action;
@@ -20,7 +20,7 @@ namespace Server.Entities.Models {
 		private bool result;
 		private DateTime createdOn;
 
-		[InstanceHandler(typeof(global::a.Entities.Models.UserLogInfoUserIdMemberHandler))]
+		[InstanceHandler(typeof(UserLogInfoUserIdMemberHandler))]
 		public long UserId {
 			get { return userId; }
 			set {
@@ -33,7 +33,7 @@ namespace Server.Entities.Models {
 			}
 		}
 
-		[InstanceHandler(typeof(global::a.Entities.Models.UserLogInfoActionMemberHandler))]
+		[InstanceHandler(typeof(UserLogInfoActionMemberHandler))]
 		public string Action {
 			get { return action; }
 			set {
@@ -44,7 +44,7 @@ namespace Server.Entities.Models {
 			}
 		}
 
-		[InstanceHandler(typeof(global::a.Entities.Models.UserLogInfoContentMemberHandler))]
+		[InstanceHandler(typeof(UserLogInfoContentMemberHandler))]
 		public string Content {
 			get { return content; }
 			set {
@@ -55,7 +55,7 @@ namespace Server.Entities.Models {
 			}
 		}
 
-		[InstanceHandler(typeof(global::a.Entities.Models.UserLogInfoResultMemberHandler))]
+		[InstanceHandler(typeof(UserLogInfoResultMemberHandler))]
 		public bool Result {
 			get { return result; }
 			set {
@@ -70,7 +70,7 @@ namespace Server.Entities.Models {
 		/// SpecialName keeps CreatedOn out of the plain value lists; the handler fills it on insert
 		/// only.
 		/// </summary>
-		[InstanceHandler(typeof(global::a.Entities.Models.UserLogInfoCreatedOnMemberHandler))]
+		[InstanceHandler(typeof(UserLogInfoCreatedOnMemberHandler))]
 		[SpecialName]
 		public DateTime CreatedOn {
 			get { return createdOn; }
