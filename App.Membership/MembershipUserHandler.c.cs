@@ -84,20 +84,15 @@ public class MembershipUserHandler : EmitObjectHandlerBase, IDbObjectHandler {
         obj.CreatedOn = (System.DateTime)dr["CreatedOn"];
     }
     /// <summary>
-    /// Users have no relation fields, so the four relation loaders only cast the object and load
-    /// nothing.
+    /// Users have no relation fields, so the four relation loaders load nothing.
     /// </summary>
     protected override void LoadRelationValuesByIndex(object o, IDataReader dr) {
-        var obj = (DbEntryMembershipUser)o;
     }
     protected override void LoadRelationValuesByName(object o, IDataReader dr) {
-        var obj = (DbEntryMembershipUser)o;
     }
     protected override void LoadRelationValuesByIndexNoLazy(object o, IDataReader dr) {
-        var obj = (DbEntryMembershipUser)o;
     }
     protected override void LoadRelationValuesByNameNoLazy(object o, IDataReader dr) {
-        var obj = (DbEntryMembershipUser)o;
     }
     /// <summary>
     /// Id is the only key column, so the single key value and the key dictionary both hold just Id.

@@ -36,19 +36,15 @@ public class RoleHandler : EmitObjectHandlerBase, IDbObjectHandler {
         obj.Name = (System.String)dr["Name"];
     }
     /// <summary>
-    /// Roles have no relation fields, so these loaders only cast.
+    /// Roles have no relation fields, so these loaders load nothing.
     /// </summary>
     protected override void LoadRelationValuesByIndex(object o, IDataReader dr) {
-        var obj = (DbEntryRole)o;
     }
     protected override void LoadRelationValuesByName(object o, IDataReader dr) {
-        var obj = (DbEntryRole)o;
     }
     protected override void LoadRelationValuesByIndexNoLazy(object o, IDataReader dr) {
-        var obj = (DbEntryRole)o;
     }
     protected override void LoadRelationValuesByNameNoLazy(object o, IDataReader dr) {
-        var obj = (DbEntryRole)o;
     }
     protected override object GetKeyValueDirect(object o) {
         return (o as DbEntryRole).Id;

@@ -53,7 +53,6 @@ namespace DataMappers {
 		protected override object GetKeyValueDirect(object o) { return null; }
 	
 		protected override void GetKeyValuesDirect(Dictionary<string, object> dic, object o) {
-			var typedObj = (global::OrmCommon.BookInfo)o;
 		}
 	
 		/// <summary>

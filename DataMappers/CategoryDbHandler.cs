@@ -30,18 +30,14 @@ namespace DataMappers {
 		}
 	
 		protected override void LoadRelationValuesByIndex(object o, System.Data.IDataReader dr) {
-			var typedObj = (global::OrmCommon.Category)o;
 		}
 	
 		protected override void LoadRelationValuesByName(object o, System.Data.IDataReader dr) {
-			var typedObj = (global::OrmCommon.Category)o;
 		}
 	
 		protected override void LoadRelationValuesByIndexNoLazy(object o, System.Data.IDataReader dr) {
-			var typedObj = (global::OrmCommon.Category)o;
 		}
 		protected override void LoadRelationValuesByNameNoLazy(object o, System.Data.IDataReader dr) {
-			var typedObj = (global::OrmCommon.Category)o;
 		}
 	
 		/// <summary>

@@ -52,7 +52,6 @@ namespace DataMappers {
 		protected override object GetKeyValueDirect(object o) { return null; }
 	
 		protected override void GetKeyValuesDirect(Dictionary<string, object> dic, object o) {
-			var typedObj = (global::OrmCommon.JoinTable2)o;
 		}
 	
 		protected override void SetKeyValueDirect(object obj, object key) {}

@@ -237,22 +237,18 @@ namespace DataMappers
 		
 		protected override void LoadRelationValuesByIndex(object o, IDataReader dr)
 		{
-			global::OrmCommon.Person m0 = (global::OrmCommon.Person)o;
 		}
 		
 		protected override void LoadRelationValuesByName(object o, IDataReader dr)
 		{
-			global::OrmCommon.Person m0 = (global::OrmCommon.Person)o;
 		}
 		
 		protected override void LoadRelationValuesByIndexNoLazy(object o, IDataReader dr)
 		{
-			global::OrmCommon.Person m0 = (global::OrmCommon.Person)o;
 		}
 		
 		protected override void LoadRelationValuesByNameNoLazy(object o, IDataReader dr)
 		{
-			global::OrmCommon.Person m0 = (global::OrmCommon.Person)o;
 		}
 		
 		/// <summary>
@@ -541,22 +537,18 @@ namespace DataMappers
 		
 		protected override void LoadRelationValuesByIndex(object o, IDataReader dr)
 		{
-			global::OrmCommon.Reader m0 = (global::OrmCommon.Reader)o;
 		}
 		
 		protected override void LoadRelationValuesByName(object o, IDataReader dr)
 		{
-			global::OrmCommon.Reader m0 = (global::OrmCommon.Reader)o;
 		}
 		
 		protected override void LoadRelationValuesByIndexNoLazy(object o, IDataReader dr)
 		{
-			global::OrmCommon.Reader m0 = (global::OrmCommon.Reader)o;
 		}
 		
 		protected override void LoadRelationValuesByNameNoLazy(object o, IDataReader dr)
 		{
-			global::OrmCommon.Reader m0 = (global::OrmCommon.Reader)o;
 		}
 		
 		/// <summary>

@@ -16,8 +16,7 @@ namespace Mapping
 		}
 		public object GetValue(object obj)
 		{
-			object value = ((global::OrmD.SampleData)obj).JoinDate;
-			return value;
+			return ((global::OrmD.SampleData)obj).JoinDate;
 		}
 	}
 }

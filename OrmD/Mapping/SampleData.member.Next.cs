@@ -15,8 +15,7 @@ namespace Mapping
 		}
 		public object GetValue(object obj)
 		{
-			object value = ((global::OrmD.SampleData)obj).Next;
-			return value;
+			return ((global::OrmD.SampleData)obj).Next;
 		}
 	}
 }
