@@ -28,8 +28,7 @@ namespace Client.BLLService
 
         public UserLoginStatusDto LoginSystem(string loginName, string loginPassword)
         {
-            UserLoginStatusDto result = UserLoginStatusDto.UnLogin;
-            result = wcfManage.LoginSystem(loginName, MD5Hashing.HashString(loginPassword));
+            UserLoginStatusDto result = wcfManage.LoginSystem(loginName, MD5Hashing.HashString(loginPassword));
             if (result == UserLoginStatusDto.LoginSuccessful)
             {
                 commonVariable.UserInfo = wcfManage.FindUserByLoginName(loginName);

@@ -32,11 +32,11 @@ namespace Client.CommonInfo
             set { _UserInfo = value; }
         }
 
-        private static UserLoginStatusDto _UserLoginStatusDto = UserLoginStatusDto.UnLogin;
+        private static UserLoginStatusDto _UserLoginStatus = UserLoginStatusDto.UnLogin;
         public UserLoginStatusDto UserLoginStatus
         {
-            get { return _UserLoginStatusDto; }
-            set { _UserLoginStatusDto = value; }
+            get { return _UserLoginStatus; }
+            set { _UserLoginStatus = value; }
         }
     }
 }

@@ -70,7 +70,7 @@ namespace Client.WcfManager
                             PrintDebug.PrintErrorInfo(retryEx);
                         }
 
-                        if (invokeSuccess == true)
+                        if (invokeSuccess)
                         {
                             break;
                         }
@@ -92,13 +92,13 @@ namespace Client.WcfManager
             bool invokeSuccess = false;
             // Returned unchanged when not connected or when every retry fails, so callers get null
             // for reference types and must handle it.
-            TReturn reTValue = default(TReturn);
+            TReturn returnValue = default(TReturn);
 
             try
             {
                 if (commonVariable.ConnectStatus == ConnectStatusEnum.Connected)
                 {
-                    reTValue = func.Invoke(proxy);
+                    returnValue = func.Invoke(proxy);
                     invokeSuccess = true;
                 }
             }
@@ -115,7 +115,7 @@ namespace Client.WcfManager
                         // captured before the failure.
                         try
                         {
-                            reTValue = func.Invoke((TContract)this.proxy);
+                            returnValue = func.Invoke((TContract)this.proxy);
                             invokeSuccess = true;
                         }
                         catch (Exception retryEx)
@@ -123,7 +123,7 @@ namespace Client.WcfManager
                             PrintDebug.PrintErrorInfo(retryEx);
                         }
 
-                        if (invokeSuccess == true)
+                        if (invokeSuccess)
                         {
                             break;
                         }
@@ -131,7 +131,7 @@ namespace Client.WcfManager
                 }
             }
 
-            return reTValue;
+            return returnValue;
         }
 
         /// <summary>
@@ -246,13 +246,11 @@ namespace Client.WcfManager
         {
             try
             {
-                ParameterizedThreadStart parStart = new ParameterizedThreadStart(HeartThreadMethod);
-                heartThread = new Thread(parStart);
+                heartThread = new Thread(HeartThreadMethod);
                 // A background thread, so the endless heartbeat loop does not keep the process
                 // alive at exit.
                 heartThread.IsBackground = true;
-                object o = null;
-                heartThread.Start(o);
+                heartThread.Start(null);
             }
             catch (Exception ex)
             {
@@ -345,9 +343,8 @@ namespace Client.WcfManager
 
                 PrintDebug.PrintErrorInfo(ex);
 
-                // Clears the status, then stores the one that reconnecting gives, so later calls
-                // go through again once the channel is rebuilt.
-                commonVariable.ConnectStatus = ConnectStatusEnum.Disconnected;
+                // Stores the status that reconnecting gives, so later calls go through again once
+                // the channel is rebuilt.
                 commonVariable.ConnectStatus = ConnectToSystem();
             }
 

@@ -24,8 +24,7 @@ namespace RMS.Client.BLLService
 
         public UserLoginStatusDto LoginSystem(string loginName, string loginPassword)
         {
-            UserLoginStatusDto userLoginStatus = UserLoginStatusDto.UserNameError;
-            userLoginStatus = this.wcfManage.LoginSystem(loginName, MD5Hashing.HashString(loginPassword));
+            UserLoginStatusDto userLoginStatus = this.wcfManage.LoginSystem(loginName, MD5Hashing.HashString(loginPassword));
             if (userLoginStatus == UserLoginStatusDto.LoginSuccessful)
             {
                 commonVariable.UserInfo = wcfManage.FindUserByLoginName(loginName);

@@ -34,8 +34,8 @@ namespace RMS.Client.CommonInfo
         /// </summary>
         public UserLoginStatusDto UserLoginStatus
         {
-            get { return CommonVariable._UserLoginStatusDto; }
-            set { CommonVariable._UserLoginStatusDto = value; }
+            get { return CommonVariable._UserLoginStatus; }
+            set { CommonVariable._UserLoginStatus = value; }
         }
 
         /// <summary>
@@ -67,7 +67,7 @@ namespace RMS.Client.CommonInfo
         /// <summary>
         /// 用户登录状态
         /// </summary>
-        private static UserLoginStatusDto _UserLoginStatusDto = UserLoginStatusDto.UnLogin;
+        private static UserLoginStatusDto _UserLoginStatus = UserLoginStatusDto.UnLogin;
         #endregion
     }
 }

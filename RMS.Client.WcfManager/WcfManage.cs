@@ -90,12 +90,12 @@ namespace RMS.Client.WcfManager
         public TReturn Invoke<TContract, TReturn>(TContract proxy, Func<TContract, TReturn> func)
         {
             bool result = false;
-            TReturn re = default(TReturn);
+            TReturn returnValue = default(TReturn);
             try
             {
                 if (commonVariable.ConnectStatus == ConnectStatusEnum.Connected)
                 {
-                  re =  func(proxy);
+                  returnValue =  func(proxy);
                   result = true;
                }
             }
@@ -110,7 +110,7 @@ namespace RMS.Client.WcfManager
                     {
                         try
                         {
-                            re = func((TContract)this.proxy);
+                            returnValue = func((TContract)this.proxy);
                             result = true;
                         }
                         catch (Exception retryEx)
@@ -125,7 +125,7 @@ namespace RMS.Client.WcfManager
                 }
             }
 
-            return re;
+            return returnValue;
 
         }
 
@@ -172,8 +172,8 @@ namespace RMS.Client.WcfManager
                 // LoginSystem only calls the server when ConnectStatus is Connected, so the status
                 // of the new channel is stored first, even after a failed attempt stored Disconnected.
                 this.commonVariable.ConnectStatus = ConnectToSystem();
-                var re=LoginSystem(commonVariable.UserInfo.LoginName, commonVariable.UserInfo.LoginPassword);
-                if (re == UserLoginStatusDto.LoginSuccessful)
+                var loginStatus=LoginSystem(commonVariable.UserInfo.LoginName, commonVariable.UserInfo.LoginPassword);
+                if (loginStatus == UserLoginStatusDto.LoginSuccessful)
                 {
                     PrintDebug.PrintLogInfo("重连成功！");
                     connectStatusEnum = ConnectStatusEnum.Connected;
@@ -227,11 +227,9 @@ namespace RMS.Client.WcfManager
         {
             try
             {
-                ParameterizedThreadStart start = new ParameterizedThreadStart(HeartThreadMethod);
-                heartThread = new Thread(start);
+                heartThread = new Thread(HeartThreadMethod);
                 heartThread.IsBackground = true;
-                object o = null;
-                heartThread.Start(o);
+                heartThread.Start(null);
             }
             catch (Exception ex)
             {
@@ -272,7 +270,7 @@ namespace RMS.Client.WcfManager
             System.Threading.Monitor.Enter(this);
             try
             {
-                if (heartThread.IsAlive == true)
+                if (heartThread.IsAlive)
                 {
                     try
                     {
@@ -308,8 +306,7 @@ namespace RMS.Client.WcfManager
 
 
         /// <summary>
-        /// On failure marks the connection Disconnected, rebuilds the channel and stores the status
-        /// that gives.
+        /// On failure rebuilds the channel and stores the status that gives.
         /// </summary>
         public bool InitDatabase()
         {
@@ -325,7 +322,6 @@ namespace RMS.Client.WcfManager
             {
                 result = false;
                 PrintDebug.PrintErrorInfo(ex);
-                commonVariable.ConnectStatus = ConnectStatusEnum.Disconnected;
                 commonVariable.ConnectStatus = ConnectToSystem();
             }
             return result;

@@ -42,8 +42,7 @@ namespace RMS.Server.WcfService
                 string ip = ClientIpInfo.ClientIp();
                 string port = ClientIpInfo.ClientPort();
 
-                UserDto userDto = null;
-                userDto = this.FindUserByLoginName(loginName);
+                UserDto userDto = this.FindUserByLoginName(loginName);
 
                 if (null != userDto)
                 {
@@ -110,9 +109,7 @@ namespace RMS.Server.WcfService
                     //只有登录此用户的会话才能为其更新心跳
                     if (dit_callback.ContainsKey(uid) && dit_callback[uid].ip == ClientIpInfo.ClientIp() && dit_callback[uid].port == ClientIpInfo.ClientPort())
                     {
-                        Client tempClient = dit_callback[uid];
-                        tempClient.updatetime = DateTime.Now;
-                        dit_callback[uid] = tempClient;
+                        dit_callback[uid].updatetime = DateTime.Now;
                     }
                 }
             }
@@ -141,7 +138,7 @@ namespace RMS.Server.WcfService
                         Logger.System.Trace("用户" + uid + "退出系统！");
                     }
 
-                };
+                }
             }
             catch (Exception ex)
             {
@@ -216,7 +213,7 @@ namespace RMS.Server.WcfService
                             Logger.System.Trace("用户" + item + "：脱机！");
                         }
                     }
-                };
+                }
             }
             catch (Exception ex)
             {

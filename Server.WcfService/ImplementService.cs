@@ -33,8 +33,7 @@ namespace Server.WcfService
                 string ip = ClientIpInfo.ClientIp();
                 string port = ClientIpInfo.ClientPort();
                 //根据登录名，查找用户信息
-                UserDto user = null;
-                user = FindUserByLoginName(loginName);
+                UserDto user = FindUserByLoginName(loginName);
                 if (user != null)
                 {
                     //判断此用户是否已在其他IP地址登录系统（与计时器、退出共用同步锁）
@@ -80,7 +79,6 @@ namespace Server.WcfService
 
         public void UpdateHeart(string uid)
         {
-            Client client;
             //线程同步锁
             try
             {
@@ -89,9 +87,7 @@ namespace Server.WcfService
                     //只有登录此用户的会话才能为其更新心跳
                     if (dit_callback.ContainsKey(uid) && dit_callback[uid].ip == ClientIpInfo.ClientIp() && dit_callback[uid].port == ClientIpInfo.ClientPort())
                     {
-                        client = dit_callback[uid];
-                        client.updatetime = DateTime.Now;
-                        dit_callback[uid] = client;
+                        dit_callback[uid].updatetime = DateTime.Now;
                     }
                 }
             }
@@ -161,12 +157,10 @@ namespace Server.WcfService
             try
             {
                 //如果客户端连接时间过期，则断开并删除此客户端连接，暂定5秒
-                string key;
                 lock (syncObj)
                 {
-                    foreach (var key_ in new List<string>(dit_callback.Keys))
+                    foreach (string key in new List<string>(dit_callback.Keys))
                     {
-                        key = key_;
                         if (dit_callback[key].updatetime.AddSeconds(5) < DateTime.Now)
                         {
                             dit_callback.Remove(key);                                            //如果连接过期，则移除
