@@ -37,20 +37,20 @@ namespace DataMappers
 		/// </summary>
 		protected override void LoadSimpleValuesByIndex(object o, IDataReader dr)
 		{
-			global::OrmCommon.MKey m0 = (global::OrmCommon.MKey)o;
+			global::OrmCommon.MKey typedObj = (global::OrmCommon.MKey)o;
 			// GetString, GetInt32 and GetBoolean throw on a database NULL, so these columns must
 			// be non-null.
-			m0.Name = dr.GetString(0);
-			m0.Age = dr.GetInt32(1);
-			m0.Gender = dr.GetBoolean(2);
+			typedObj.Name = dr.GetString(0);
+			typedObj.Age = dr.GetInt32(1);
+			typedObj.Gender = dr.GetBoolean(2);
 		}
 		
 		protected override void LoadSimpleValuesByName(object o, IDataReader dr)
 		{
-			global::OrmCommon.MKey m0 = (global::OrmCommon.MKey)o;
-			m0.Name = (string)dr["Name"];
-			m0.Age = (int)dr["Age"];
-			m0.Gender = (bool)dr["Gender"];
+			global::OrmCommon.MKey typedObj = (global::OrmCommon.MKey)o;
+			typedObj.Name = (string)dr["Name"];
+			typedObj.Age = (int)dr["Age"];
+			typedObj.Gender = (bool)dr["Gender"];
 		}
 		
 		protected override void LoadRelationValuesByIndex(object o, IDataReader dr)
@@ -85,9 +85,9 @@ namespace DataMappers
 		/// </summary>
 		protected override void GetKeyValuesDirect(Dictionary<string, object> dic, object o)
 		{
-			global::OrmCommon.MKey m0 = (global::OrmCommon.MKey)o;
-			dic.Add("Name", m0.Name);
-			dic.Add("Age", m0.Age);
+			global::OrmCommon.MKey typedObj = (global::OrmCommon.MKey)o;
+			dic.Add("Name", typedObj.Name);
+			dic.Add("Age", typedObj.Age);
 		}
 		
 		/// <summary>
@@ -118,10 +118,10 @@ namespace DataMappers
 		/// </summary>
 		protected override void SetValuesForInsertDirect(List<KeyOpValue> values, object o)
 		{
-			global::OrmCommon.MKey m0 = (global::OrmCommon.MKey)o;
-			values.Add(NewKeyValue(0, m0.Name));
-			values.Add(NewKeyValue(1, m0.Age));
-			values.Add(NewKeyValue(2, m0.Gender));
+			global::OrmCommon.MKey typedObj = (global::OrmCommon.MKey)o;
+			values.Add(NewKeyValue(0, typedObj.Name));
+			values.Add(NewKeyValue(1, typedObj.Age));
+			values.Add(NewKeyValue(2, typedObj.Gender));
 		}
 		
 		/// <summary>
@@ -130,8 +130,8 @@ namespace DataMappers
 		/// </summary>
 		protected override void SetValuesForUpdateDirect(List<KeyOpValue> values, object o)
 		{
-			global::OrmCommon.MKey m0 = (global::OrmCommon.MKey)o;
-			values.Add(NewKeyValue(2, m0.Gender));
+			global::OrmCommon.MKey typedObj = (global::OrmCommon.MKey)o;
+			values.Add(NewKeyValue(2, typedObj.Gender));
 		}
 		
 	}
@@ -223,16 +223,16 @@ namespace DataMappers
 		/// </summary>
 		protected override void LoadSimpleValuesByIndex(object o, IDataReader dr)
 		{
-			global::OrmCommon.Person m0 = (global::OrmCommon.Person)o;
-			m0.Id = dr.GetInt64(0);
-			m0.Name = dr.GetString(1);
+			global::OrmCommon.Person typedObj = (global::OrmCommon.Person)o;
+			typedObj.Id = dr.GetInt64(0);
+			typedObj.Name = dr.GetString(1);
 		}
 		
 		protected override void LoadSimpleValuesByName(object o, IDataReader dr)
 		{
-			global::OrmCommon.Person m0 = (global::OrmCommon.Person)o;
-			m0.Id = (long)dr["Id"];
-			m0.Name = (string)dr["Name"];
+			global::OrmCommon.Person typedObj = (global::OrmCommon.Person)o;
+			typedObj.Id = (long)dr["Id"];
+			typedObj.Name = (string)dr["Name"];
 		}
 		
 		protected override void LoadRelationValuesByIndex(object o, IDataReader dr)
@@ -263,8 +263,8 @@ namespace DataMappers
 		
 		protected override void GetKeyValuesDirect(Dictionary<string, object> dic, object o)
 		{
-			global::OrmCommon.Person m0 = (global::OrmCommon.Person)o;
-			dic.Add("Id", m0.Id);
+			global::OrmCommon.Person typedObj = (global::OrmCommon.Person)o;
+			dic.Add("Id", typedObj.Id);
 		}
 		
 		/// <summary>
@@ -294,15 +294,15 @@ namespace DataMappers
 		/// </summary>
 		protected override void SetValuesForInsertDirect(List<KeyOpValue> values, object o)
 		{
-			global::OrmCommon.Person m0 = (global::OrmCommon.Person)o;
-			values.Add(NewKeyValue(0, m0.Name));
+			global::OrmCommon.Person typedObj = (global::OrmCommon.Person)o;
+			values.Add(NewKeyValue(0, typedObj.Name));
 		}
 		
 		protected override void SetValuesForUpdateDirect(List<KeyOpValue> values, object o)
 		{
-			global::OrmCommon.Person m0 = (global::OrmCommon.Person)o;
+			global::OrmCommon.Person typedObj = (global::OrmCommon.Person)o;
 			// The ordinal passed here must equal the one used for Name on insert (0).
-			AddKeyValue((KeyValueCollection)values, m0, "Name", 0, m0.Name);
+			AddKeyValue((KeyValueCollection)values, typedObj, "Name", 0, typedObj.Name);
 		}
 		
 	}
@@ -390,16 +390,16 @@ namespace DataMappers
 		
 		protected override void LoadSimpleValuesByIndex(object o, IDataReader dr)
 		{
-			global::OrmCommon.PersonalComputer m0 = (global::OrmCommon.PersonalComputer)o;
-			m0.Id = dr.GetInt64(0);
-			m0.Name = dr.GetString(1);
+			global::OrmCommon.PersonalComputer typedObj = (global::OrmCommon.PersonalComputer)o;
+			typedObj.Id = dr.GetInt64(0);
+			typedObj.Name = dr.GetString(1);
 		}
 		
 		protected override void LoadSimpleValuesByName(object o, IDataReader dr)
 		{
-			global::OrmCommon.PersonalComputer m0 = (global::OrmCommon.PersonalComputer)o;
-			m0.Id = (long)dr["Id"];
-			m0.Name = (string)dr["Name"];
+			global::OrmCommon.PersonalComputer typedObj = (global::OrmCommon.PersonalComputer)o;
+			typedObj.Id = (long)dr["Id"];
+			typedObj.Name = (string)dr["Name"];
 		}
 		
 		/// <summary>
@@ -414,8 +414,8 @@ namespace DataMappers
 		
 		protected override void GetKeyValuesDirect(Dictionary<string, object> dic, object o)
 		{
-			global::OrmCommon.PersonalComputer m0 = (global::OrmCommon.PersonalComputer)o;
-			dic.Add("Id", m0.Id);
+			global::OrmCommon.PersonalComputer typedObj = (global::OrmCommon.PersonalComputer)o;
+			dic.Add("Id", typedObj.Id);
 		}
 		
 		protected override void SetKeyValueDirect(object obj, object key)
@@ -523,16 +523,16 @@ namespace DataMappers
 		
 		protected override void LoadSimpleValuesByIndex(object o, IDataReader dr)
 		{
-			global::OrmCommon.Reader m0 = (global::OrmCommon.Reader)o;
-			m0.Id = dr.GetInt64(0);
-			m0.Name = dr.GetString(1);
+			global::OrmCommon.Reader typedObj = (global::OrmCommon.Reader)o;
+			typedObj.Id = dr.GetInt64(0);
+			typedObj.Name = dr.GetString(1);
 		}
 		
 		protected override void LoadSimpleValuesByName(object o, IDataReader dr)
 		{
-			global::OrmCommon.Reader m0 = (global::OrmCommon.Reader)o;
-			m0.Id = (long)dr["Id"];
-			m0.Name = (string)dr["Name"];
+			global::OrmCommon.Reader typedObj = (global::OrmCommon.Reader)o;
+			typedObj.Id = (long)dr["Id"];
+			typedObj.Name = (string)dr["Name"];
 		}
 		
 		protected override void LoadRelationValuesByIndex(object o, IDataReader dr)
@@ -563,8 +563,8 @@ namespace DataMappers
 		
 		protected override void GetKeyValuesDirect(Dictionary<string, object> dic, object o)
 		{
-			global::OrmCommon.Reader m0 = (global::OrmCommon.Reader)o;
-			dic.Add("Id", m0.Id);
+			global::OrmCommon.Reader typedObj = (global::OrmCommon.Reader)o;
+			dic.Add("Id", typedObj.Id);
 		}
 		
 		protected override void SetKeyValueDirect(object obj, object key)
@@ -586,14 +586,14 @@ namespace DataMappers
 		
 		protected override void SetValuesForInsertDirect(List<KeyOpValue> values, object o)
 		{
-			global::OrmCommon.Reader m0 = (global::OrmCommon.Reader)o;
-			values.Add(NewKeyValue(0, m0.Name));
+			global::OrmCommon.Reader typedObj = (global::OrmCommon.Reader)o;
+			values.Add(NewKeyValue(0, typedObj.Name));
 		}
 		
 		protected override void SetValuesForUpdateDirect(List<KeyOpValue> values, object o)
 		{
-			global::OrmCommon.Reader m0 = (global::OrmCommon.Reader)o;
-			AddKeyValue((KeyValueCollection)values, m0, "Name", 0, m0.Name);
+			global::OrmCommon.Reader typedObj = (global::OrmCommon.Reader)o;
+			AddKeyValue((KeyValueCollection)values, typedObj, "Name", 0, typedObj.Name);
 		}
 		
 	}
@@ -677,32 +677,32 @@ namespace DataMappers
 		
 		protected override void LoadSimpleValuesByIndex(object o, IDataReader dr)
 		{
-			global::OrmCommon.SampleData m0 = (global::OrmCommon.SampleData)o;
-			m0.Id = dr.GetInt64(0);
-			m0.Name = dr.GetString(1);
+			global::OrmCommon.SampleData typedObj = (global::OrmCommon.SampleData)o;
+			typedObj.Id = dr.GetInt64(0);
+			typedObj.Name = dr.GetString(1);
 			// Role is stored as an Int32 and cast to the enum, so a stored number outside the
 			// enum's named values still loads as that raw number without an error.
-			m0.Role = (OrmCommon.UserRole)dr.GetInt32(2);
-			m0.JoinDate = dr.GetDateTime(3);
-			m0.Enabled = dr.GetBoolean(4);
+			typedObj.Role = (OrmCommon.UserRole)dr.GetInt32(2);
+			typedObj.JoinDate = dr.GetDateTime(3);
+			typedObj.Enabled = dr.GetBoolean(4);
 			// NullInt is the only nullable member of this type. A database NULL becomes a null
 			// int? through GetNullable instead of failing on a direct cast. Every other column
 			// here throws on NULL.
-			m0.NullInt = (int?)GetNullable(dr[5], 0);
+			typedObj.NullInt = (int?)GetNullable(dr[5], 0);
 		}
 		
 		protected override void LoadSimpleValuesByName(object o, IDataReader dr)
 		{
-			global::OrmCommon.SampleData m0 = (global::OrmCommon.SampleData)o;
-			m0.Id = (long)dr["Id"];
-			m0.Name = (string)dr["Name"];
+			global::OrmCommon.SampleData typedObj = (global::OrmCommon.SampleData)o;
+			typedObj.Id = (long)dr["Id"];
+			typedObj.Name = (string)dr["Name"];
 			// Unboxing a column value to the enum works only if the provider returns a boxed Int32
 			// (the enum's underlying type). A provider that returns Int64 or Decimal makes this
 			// cast throw, whereas the by-index path reads with GetInt32.
-			m0.Role = (OrmCommon.UserRole)dr["Role"];
-			m0.JoinDate = (DateTime)dr["JoinDate"];
-			m0.Enabled = (bool)dr["Enabled"];
-			m0.NullInt = (int?)GetNullable(dr["NullInt"], 0);
+			typedObj.Role = (OrmCommon.UserRole)dr["Role"];
+			typedObj.JoinDate = (DateTime)dr["JoinDate"];
+			typedObj.Enabled = (bool)dr["Enabled"];
+			typedObj.NullInt = (int?)GetNullable(dr["NullInt"], 0);
 		}
 		
 		protected override void LoadRelationValuesByIndex(object o, IDataReader dr)
@@ -729,8 +729,8 @@ namespace DataMappers
 		
 		protected override void GetKeyValuesDirect(Dictionary<string, object> dic, object o)
 		{
-			global::OrmCommon.SampleData m0 = (global::OrmCommon.SampleData)o;
-			dic.Add("Id", m0.Id);
+			global::OrmCommon.SampleData typedObj = (global::OrmCommon.SampleData)o;
+			dic.Add("Id", typedObj.Id);
 		}
 		
 		protected override void SetKeyValueDirect(object obj, object key)
@@ -764,28 +764,28 @@ namespace DataMappers
 		
 		protected override void SetValuesForInsertDirect(List<KeyOpValue> values, object o)
 		{
-			global::OrmCommon.SampleData m0 = (global::OrmCommon.SampleData)o;
-			values.Add(NewKeyValue(0, m0.Name));
+			global::OrmCommon.SampleData typedObj = (global::OrmCommon.SampleData)o;
+			values.Add(NewKeyValue(0, typedObj.Name));
 			// On insert, the ordinals 0..4 count the non-key members starting with Name. Id is not
 			// in the list, so its value comes from the database and is later written back through
 			// SetKeyValueDirect.
-			values.Add(NewKeyValue(1, m0.Role));
-			values.Add(NewKeyValue(2, m0.JoinDate));
-			values.Add(NewKeyValue(3, m0.Enabled));
-			values.Add(NewKeyValue(4, m0.NullInt));
+			values.Add(NewKeyValue(1, typedObj.Role));
+			values.Add(NewKeyValue(2, typedObj.JoinDate));
+			values.Add(NewKeyValue(3, typedObj.Enabled));
+			values.Add(NewKeyValue(4, typedObj.NullInt));
 		}
 		
 		protected override void SetValuesForUpdateDirect(List<KeyOpValue> values, object o)
 		{
-			global::OrmCommon.SampleData m0 = (global::OrmCommon.SampleData)o;
+			global::OrmCommon.SampleData typedObj = (global::OrmCommon.SampleData)o;
 			// Each member goes through AddKeyValue with its name, so the base class can decide per
 			// member whether it belongs in the update. The ordinal must match the insert ordinal
 			// for the same member.
-			AddKeyValue((KeyValueCollection)values, m0, "Name", 0, m0.Name);
-			AddKeyValue((KeyValueCollection)values, m0, "Role", 1, m0.Role);
-			AddKeyValue((KeyValueCollection)values, m0, "JoinDate", 2, m0.JoinDate);
-			AddKeyValue((KeyValueCollection)values, m0, "Enabled", 3, m0.Enabled);
-			AddKeyValue((KeyValueCollection)values, m0, "NullInt", 4, m0.NullInt);
+			AddKeyValue((KeyValueCollection)values, typedObj, "Name", 0, typedObj.Name);
+			AddKeyValue((KeyValueCollection)values, typedObj, "Role", 1, typedObj.Role);
+			AddKeyValue((KeyValueCollection)values, typedObj, "JoinDate", 2, typedObj.JoinDate);
+			AddKeyValue((KeyValueCollection)values, typedObj, "Enabled", 3, typedObj.Enabled);
+			AddKeyValue((KeyValueCollection)values, typedObj, "NullInt", 4, typedObj.NullInt);
 		}
 		
 	}
@@ -945,24 +945,24 @@ namespace DataMappers
 		
 		protected override void LoadSimpleValuesByIndex(object o, IDataReader dr)
 		{
-			global::OrmCommon.SystemTime m0 = (global::OrmCommon.SystemTime)o;
-			m0.Id = dr.GetInt64(0);
-			m0.Name = dr.GetString(1);
-			m0.CreatedOn = dr.GetDateTime(2);
+			global::OrmCommon.SystemTime typedObj = (global::OrmCommon.SystemTime)o;
+			typedObj.Id = dr.GetInt64(0);
+			typedObj.Name = dr.GetString(1);
+			typedObj.CreatedOn = dr.GetDateTime(2);
 			// UpdatedOn is nullable, so it goes through GetNullable and a database NULL becomes a
 			// null DateTime?; CreatedOn and SavedOn use GetDateTime and throw on NULL.
-			m0.UpdatedOn = (DateTime?)GetNullable(dr[3], 0);
-			m0.SavedOn = dr.GetDateTime(4);
+			typedObj.UpdatedOn = (DateTime?)GetNullable(dr[3], 0);
+			typedObj.SavedOn = dr.GetDateTime(4);
 		}
 		
 		protected override void LoadSimpleValuesByName(object o, IDataReader dr)
 		{
-			global::OrmCommon.SystemTime m0 = (global::OrmCommon.SystemTime)o;
-			m0.Id = (long)dr["Id"];
-			m0.Name = (string)dr["Name"];
-			m0.CreatedOn = (DateTime)dr["CreatedOn"];
-			m0.UpdatedOn = (DateTime?)GetNullable(dr["UpdatedOn"], 0);
-			m0.SavedOn = (DateTime)dr["SavedOn"];
+			global::OrmCommon.SystemTime typedObj = (global::OrmCommon.SystemTime)o;
+			typedObj.Id = (long)dr["Id"];
+			typedObj.Name = (string)dr["Name"];
+			typedObj.CreatedOn = (DateTime)dr["CreatedOn"];
+			typedObj.UpdatedOn = (DateTime?)GetNullable(dr["UpdatedOn"], 0);
+			typedObj.SavedOn = (DateTime)dr["SavedOn"];
 		}
 		
 		protected override void LoadRelationValuesByIndex(object o, IDataReader dr)
@@ -989,8 +989,8 @@ namespace DataMappers
 		
 		protected override void GetKeyValuesDirect(Dictionary<string, object> dic, object o)
 		{
-			global::OrmCommon.SystemTime m0 = (global::OrmCommon.SystemTime)o;
-			dic.Add("Id", m0.Id);
+			global::OrmCommon.SystemTime typedObj = (global::OrmCommon.SystemTime)o;
+			dic.Add("Id", typedObj.Id);
 		}
 		
 		protected override void SetKeyValueDirect(object obj, object key)
@@ -1022,8 +1022,8 @@ namespace DataMappers
 		
 		protected override void SetValuesForInsertDirect(List<KeyOpValue> values, object o)
 		{
-			global::OrmCommon.SystemTime m0 = (global::OrmCommon.SystemTime)o;
-			values.Add(NewKeyValue(0, m0.Name));
+			global::OrmCommon.SystemTime typedObj = (global::OrmCommon.SystemTime)o;
+			values.Add(NewKeyValue(0, typedObj.Name));
 			// Name is the only member taken from the object on insert; the two timestamp slots are
 			// filled with NewSpKeyValueDirect, so values set on CreatedOn or SavedOn in memory are
 			// not written here.
@@ -1039,8 +1039,8 @@ namespace DataMappers
 		/// </summary>
 		protected override void SetValuesForUpdateDirect(List<KeyOpValue> values, object o)
 		{
-			global::OrmCommon.SystemTime m0 = (global::OrmCommon.SystemTime)o;
-			AddKeyValue((KeyValueCollection)values, m0, "Name", 0, m0.Name);
+			global::OrmCommon.SystemTime typedObj = (global::OrmCommon.SystemTime)o;
+			AddKeyValue((KeyValueCollection)values, typedObj, "Name", 0, typedObj.Name);
 			// On update, slots 2 and 3 are filled with NewSpKeyValueDirect while CreatedOn at slot
 			// 1 is left out. Update therefore never rewrites CreatedOn from the object.
 			values.Add(NewSpKeyValueDirect(2, 2));
