@@ -20,7 +20,7 @@ namespace App.Membership {
 public class RoleIdHandler : IMemberHandler {
     public RoleIdHandler(){}
     public void SetValue(object obj, object value) { (obj as DbEntryRole).Id = (System.Int64)value; }
-    public object GetValue(object obj) { object ret = (obj as DbEntryRole).Id; return ret; }
+    public object GetValue(object obj) { return (obj as DbEntryRole).Id; }
 }
 public class RoleNameHandler : IMemberHandler {
     public RoleNameHandler(){}
@@ -28,6 +28,6 @@ public class RoleNameHandler : IMemberHandler {
     /// A null value is allowed here and stores a null Name.
     /// </summary>
     public void SetValue(object obj, object value) { (obj as DbEntryRole).Name = (System.String)value; }
-    public object GetValue(object obj) { object ret = (obj as DbEntryRole).Name; return ret; }
+    public object GetValue(object obj) { return (obj as DbEntryRole).Name; }
 }
 }
