@@ -42,8 +42,8 @@ namespace RMS.Server.Dao
             // those rows carry null login, real name and job number.
             string sqlStr = "SELECT [UserLog].[CreatedOn],[UserLog].[Action],[UserLog].[Content],[UserLog].[Result],[User].[LoginName] AS [Operator],[User].[RealName],[User].[JobNumber]" +
                 "FROM [User] RIGHT OUTER JOIN [UserLog] ON [User].[Id] = [UserLog].[UserId]";
-            SqlStatement strategy = new SqlStatement(sqlStr);
-            System.Data.DataSet ds = DbEntry.Provider.ExecuteDataset(strategy);
+            SqlStatement stat = new SqlStatement(sqlStr);
+            System.Data.DataSet ds = DbEntry.Provider.ExecuteDataset(stat);
             // Returns null rather than an empty table when the query yields no result set, so
             // callers must check for null.
             if (ds.Tables.Count > 0)
@@ -59,8 +59,8 @@ namespace RMS.Server.Dao
             string sqlStr = "SELECT [UserLog].[CreatedOn],[UserLog].[Action],[UserLog].[Content],[UserLog].[Result],[User].[LoginName] AS [Operator],[User].[RealName],[User].[JobNumber]" +
                 "FROM [User] RIGHT OUTER JOIN [UserLog] ON [User].[Id] = [UserLog].[UserId] WHERE [UserLog].[UserId] = @userId ";
             // The user id is passed as a parameter, not concatenated into the SQL text.
-            SqlStatement strategy = new SqlStatement(sqlStr, new DataParameter("@userId", userId));
-            System.Data.DataSet ds = DbEntry.Provider.ExecuteDataset(strategy);
+            SqlStatement stat = new SqlStatement(sqlStr, new DataParameter("@userId", userId));
+            System.Data.DataSet ds = DbEntry.Provider.ExecuteDataset(stat);
             if (ds.Tables.Count > 0)
             {
                 dt = ds.Tables[0];
